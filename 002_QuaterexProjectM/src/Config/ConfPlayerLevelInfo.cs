@@ -1,0 +1,61 @@
+using ProtoBuf;
+
+namespace Quaterex.ProjectM.Config
+{
+	/// <summary>
+	/// Row of the player level table. protobuf-net creates it through the parameterless constructor
+	/// and then sets each member by tag.
+	/// </summary>
+	[global::System.Serializable]
+	[global::ProtoBuf.ProtoContract(Name = @"ConfPlayerLevelInfo")]
+	public class ConfPlayerLevelInfo : global::ProtoBuf.IExtensible
+	{
+		public ConfPlayerLevelInfo() {}
+        private int _PrimaryKey;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"PrimaryKey", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public int PrimaryKey
+		{
+			get { return _PrimaryKey; }
+			set { _PrimaryKey = value; }
+		}
+
+		private int _Level;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"Level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Level
+		{
+			get { return _Level; }
+			set { _Level = value; }
+		}
+
+		/// <summary>
+		/// The range is 0 to 4294967295. Values above 2147483647 turn negative in an unchecked cast
+		/// to int, so keep arithmetic on them in uint or long.
+		/// </summary>
+		private uint _LevelUpExp;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"LevelUpExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public uint LevelUpExp
+		{
+			get { return _LevelUpExp; }
+			set { _LevelUpExp = value; }
+		}
+
+		private uint _RecoverStrength;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"RecoverStrength", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public uint RecoverStrength
+		{
+			get { return _RecoverStrength; }
+			set { _RecoverStrength = value; }
+		}
+
+		private uint _RecoverEnergy;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"RecoverEnergy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public uint RecoverEnergy
+		{
+			get { return _RecoverEnergy; }
+			set { _RecoverEnergy = value; }
+		}
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
