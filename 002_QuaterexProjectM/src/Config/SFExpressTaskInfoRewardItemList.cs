@@ -1,0 +1,18 @@
+using ProtoBuf;
+using System;
+
+namespace Quaterex.ProjectM.Config
+{
+    /// <summary>
+    /// List row that nothing reads yet: its fields stay in the extension object and are written back.
+    /// </summary>
+    [Serializable, ProtoContract(Name="SFExpressTaskInfoRewardItemList")]
+    public class SFExpressTaskInfoRewardItemList : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}
