@@ -11,7 +11,7 @@ public class GiftPreviewUIController : UIControllerBase
     public UILabel NameLabel;
     [AutoBind]
     public UIButton CloseButton;
-    [AutoBind("Assets/ArtistAssets/Prefabs/UI/GiftPreviewItemPrefab.prefab", BindRange.InProject)]
+    [AutoBind("Assets/ArtistAssets/Prefabs/UI/GiftPreviewItemPrefab.prefab", AutoBindAttribute.BindRange.InProject)]
     [UnbindDependence]
     public GameObject ItemPrefab;
     [AutoBind]

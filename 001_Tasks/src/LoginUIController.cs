@@ -96,7 +96,7 @@ public class LoginUIController : UIControllerBase
     public GameObject RecentServerRoot;
 
     [UnbindDependence]
-    [AutoBind("Assets/ArtistAssets/Prefabs/UI/ServerListItemUIPrefab.prefab", BindRange.InProject)]
+    [AutoBind("Assets/ArtistAssets/Prefabs/UI/ServerListItemUIPrefab.prefab", AutoBindAttribute.BindRange.InProject)]
     public GameObject ServerListItemUIPrefab;
 
     [AutoBind]
