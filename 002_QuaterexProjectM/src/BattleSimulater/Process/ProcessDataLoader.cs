@@ -12,8 +12,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
         private string _processDataPath;
 		public ProcessDataLoader (string path)
 		{
-            // Uses a Windows-style backslash separator.
-            _processDataPath = path + @"\ProcessData.json";
+            _processDataPath = Path.Combine( path, "ProcessData.json" );
 
 			string _processDataJsonText = File.ReadAllText( _processDataPath, Encoding.UTF8 );
             // The map is keyed by animation name, then by the FightProcessType enum name as a
