@@ -179,6 +179,7 @@ namespace UnityEngine
                 if (!f.IsPublic && f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
                 if (!typeof(Object).IsAssignableFrom(type) || (Object)f.GetValue(c) != null) continue;
                 if (type != typeof(GameObject) && type != typeof(Transform) && !GameObject.CanCreate(type)) continue;
+                if (HeldAbove(c.transform, type)) continue; // a prefab does not hold itself
                 var child = c.transform.FindChild(f.Name);
                 if (child == null)
                 {
@@ -189,6 +190,14 @@ namespace UnityEngine
                 else if (type == typeof(Transform)) f.SetValue(c, child);
                 else f.SetValue(c, child.gameObject.GetComponent(type));
             }
+        }
+
+        static bool HeldAbove(Transform t, Type type)
+        {
+            for (; t != null; t = t.parent)
+                foreach (var c in t.gameObject.m_Components)
+                    if (c.GetType() == type) return true;
+            return false;
         }
     }
 
