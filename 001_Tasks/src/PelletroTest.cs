@@ -5,10 +5,11 @@ using Object = UnityEngine.Object;
 
 public class PelletroTest : MonoBehaviour {
 
+    public string PatchRootUrl = "file://C:/WorkSpace/ProjectM/trunk/Client/UnityProject/PatchRoot/";
     QuaterexDownloadManager.StateId state = QuaterexDownloadManager.StateId.Inited;
 	// Use this for initialization
 	void Awake () {
-        QuaterexDownloadManager.Instance.Initlize("file://C:/WorkSpace/ProjectM/trunk/Client/UnityProject/PatchRoot/");
+        QuaterexDownloadManager.Instance.Initlize(PatchRootUrl);
 	}
 
     void Start()
