@@ -32,8 +32,8 @@ namespace Quaterex.ProjectM.Core
             MD5Mismatch,
         }
 
-        public const string AssetListName = "AssetFiles.txt";
-        public const string DataListName = "DataFiles.txt";
+        const string AssetListName = "AssetFiles.txt";
+        const string DataListName = "DataFiles.txt";
 
         public static QuaterexDownloadManager Instance { get; } = new QuaterexDownloadManager();
 
