@@ -54,11 +54,11 @@ namespace UnityEngine
         public override string ToString() { return name; }
     }
 
-    /// <summary>Per-thread world of the stand-in (xunit runs test classes on parallel threads).</summary>
+    /// <summary>The stand-in's world, one per flow of execution: each xunit test (run in parallel) gets its own.</summary>
     internal sealed class Scene
     {
-        [ThreadStatic] static Scene s_Current;
-        internal static Scene Current { get { return s_Current ??= new Scene(); } }
+        static readonly System.Threading.AsyncLocal<Scene> s_Current = new System.Threading.AsyncLocal<Scene>();
+        internal static Scene Current { get { return s_Current.Value ??= new Scene(); } }
 
         internal readonly List<GameObject> roots = new List<GameObject>();
         internal readonly List<Object> destroyQueue = new List<Object>();
