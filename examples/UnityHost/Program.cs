@@ -5,6 +5,8 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using GameServerStub;
+using Quaterex.ProjectM.Core;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -24,8 +26,8 @@ static class Program
             return 2;
         }
 
-        // GameClient (branch network, not here yet) joins here: its object, with the game server connection,
-        // is created before the screen.
+        // The client's start, before the screen: GameClient on its own object, connected to the game server.
+        new GameObject("GameClient").AddComponent<GameClient>().Connect(new GameServer(3, 1));
 
         var screen = Open(type);
         PrintEvents(screen);

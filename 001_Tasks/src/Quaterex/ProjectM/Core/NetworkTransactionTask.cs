@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+
+namespace Quaterex.ProjectM.Core
+{
+    /// <summary>
+    /// One request and its reply. Start registers the ack handlers, sends, and waits while GameClient
+    /// ticks it; the subclass sets isSuccess and calls Stop when its ack arrives. With no ack within
+    /// the timeout it stops with isSuccess false.
+    /// </summary>
+    public class NetworkTransactionTask
+    {
+        // The tasks pass (0, true, null) for the second, fourth and fifth arguments; nothing in the
+        // client reads them, so they have no effect here.
+        public NetworkTransactionTask(string name, int flags, float timeout, bool blockUI, object userData)
+        {
+            Name = name;
+            m_timeout = timeout;
+        }
+
+        public void Start()
+        {
+            if (IsRunning)
+                return;
+            IsRunning = true;
+            isSuccess = false;
+            m_elapsed = 0f;
+            GameClient.instance.AddTask(this);
+            RegisterNetworkEvent();
+            StartNetWorking();
+        }
+
+        public void Stop()
+        {
+            if (!IsRunning)
+                return;
+            IsRunning = false;
+            UnregisterNetworkEvent();
+            GameClient.instance.RemoveTask(this);
+            if (EventOnStop != null)
+                EventOnStop(this);
+        }
+
+        internal void Tick()
+        {
+            m_elapsed += Time.deltaTime;
+            if (m_elapsed >= m_timeout)
+            {
+                isSuccess = false;
+                Stop();
+            }
+        }
+
+        protected virtual void RegisterNetworkEvent() { }
+
+        protected virtual void UnregisterNetworkEvent() { }
+
+        protected virtual void StartNetWorking() { }
+
+        public string Name { get; private set; }
+
+        public bool IsRunning { get; private set; }
+
+        public bool isSuccess { get; protected set; }
+
+        public event Action<NetworkTransactionTask> EventOnStop;
+
+        private readonly float m_timeout;
+        private float m_elapsed;
+    }
+}
