@@ -581,8 +581,8 @@ namespace Quaterex.ProjectM.BattleSimulater
                   int elemPointX = elem.CurrLocation.X;
                   int elemPointY = elem.CurrLocation.Y;
 
-                  //计算a
-                  long distTmp = Math.Max( Math.Abs( elemPointX * 10 - startPointX * 10 - xOffset * 10 / 2 ) - xOffset * 10 / 2, 0 );
+                  //计算a: X distance to the swept segment, whose half length is |xOffset|/2 either way
+                  long distTmp = Math.Max( Math.Abs( elemPointX * 10 - startPointX * 10 - xOffset * 10 / 2 ) - Math.Abs( xOffset ) * 10 / 2, 0 );
 
                   //计算b
                   long diffY = ( elemPointY - startPointY ) * 10;

@@ -9,6 +9,9 @@ namespace Quaterex.ProjectM.Config
     public enum ActiveSkillType
     {
       [ProtoEnum(Name=@"ActiveSkillType_Heal", Value=1)]
-      ActiveSkillType_Heal = 1
+      ActiveSkillType_Heal = 1,
+
+      [ProtoEnum(Name=@"ActiveSkillType_Attack", Value=2)]
+      ActiveSkillType_Attack = 2
     }
 }

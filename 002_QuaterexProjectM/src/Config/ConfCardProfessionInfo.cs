@@ -3,7 +3,8 @@ using ProtoBuf;
 namespace Quaterex.ProjectM.Config
 {
     /// <summary>
-    /// Card profession row, keyed by ProfessionType.
+    /// Card profession row, keyed by ProfessionType: the stats every card of the profession starts with
+    /// (move speeds for PvE and PvP, critical rate, attack and heal speed; ten-thousandths).
     /// </summary>
     [Serializable, ProtoContract(Name=@"ConfCardProfessionInfo")]
     public class ConfCardProfessionInfo : IExtensible
@@ -28,6 +29,41 @@ namespace Quaterex.ProjectM.Config
         {
             get { return _PVPInitPropertiesMoveAnimationSpeedMulti; }
             set { _PVPInitPropertiesMoveAnimationSpeedMulti = value; }
+        }
+        private int _InitPropertiesMoveSpeedMulti;
+        [ProtoMember(4, IsRequired = true, Name=@"InitPropertiesMoveSpeedMulti", DataFormat = DataFormat.TwosComplement)]
+        public int InitPropertiesMoveSpeedMulti
+        {
+            get { return _InitPropertiesMoveSpeedMulti; }
+            set { _InitPropertiesMoveSpeedMulti = value; }
+        }
+        private int _InitPropertiesMoveAnimationSpeedMulti;
+        [ProtoMember(5, IsRequired = true, Name=@"InitPropertiesMoveAnimationSpeedMulti", DataFormat = DataFormat.TwosComplement)]
+        public int InitPropertiesMoveAnimationSpeedMulti
+        {
+            get { return _InitPropertiesMoveAnimationSpeedMulti; }
+            set { _InitPropertiesMoveAnimationSpeedMulti = value; }
+        }
+        private int _InitPropertiesCriticalRate;
+        [ProtoMember(6, IsRequired = true, Name=@"InitPropertiesCriticalRate", DataFormat = DataFormat.TwosComplement)]
+        public int InitPropertiesCriticalRate
+        {
+            get { return _InitPropertiesCriticalRate; }
+            set { _InitPropertiesCriticalRate = value; }
+        }
+        private int _InitAttackSpeedMulti;
+        [ProtoMember(7, IsRequired = true, Name=@"InitAttackSpeedMulti", DataFormat = DataFormat.TwosComplement)]
+        public int InitAttackSpeedMulti
+        {
+            get { return _InitAttackSpeedMulti; }
+            set { _InitAttackSpeedMulti = value; }
+        }
+        private int _InitHealSpeedMulti;
+        [ProtoMember(8, IsRequired = true, Name=@"InitHealSpeedMulti", DataFormat = DataFormat.TwosComplement)]
+        public int InitHealSpeedMulti
+        {
+            get { return _InitHealSpeedMulti; }
+            set { _InitHealSpeedMulti = value; }
         }
         private IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)

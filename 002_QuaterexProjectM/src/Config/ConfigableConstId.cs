@@ -81,6 +81,18 @@ namespace Quaterex.ProjectM.Config
       ConfigableConstId_RandomBallTimespanMax = 24,
 
       [ProtoEnum(Name=@"ConfigableConstId_RandomBallTimespanMin", Value=25)]
-      ConfigableConstId_RandomBallTimespanMin = 25
+      ConfigableConstId_RandomBallTimespanMin = 25,
+
+      [ProtoEnum(Name=@"ConfigableConstId_CardFightActorPveAIDefault", Value=26)]
+      ConfigableConstId_CardFightActorPveAIDefault = 26,
+
+      [ProtoEnum(Name=@"ConfigableConstId_CardFightActorPveAIShooter", Value=27)]
+      ConfigableConstId_CardFightActorPveAIShooter = 27,
+
+      [ProtoEnum(Name=@"ConfigableConstId_CardFightActorPveAIHealer", Value=28)]
+      ConfigableConstId_CardFightActorPveAIHealer = 28,
+
+      [ProtoEnum(Name=@"ConfigableConstId_MonsterActiveSkillCD", Value=29)]
+      ConfigableConstId_MonsterActiveSkillCD = 29
     }
 }

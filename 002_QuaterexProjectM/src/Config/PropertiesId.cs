@@ -42,6 +42,21 @@ namespace Quaterex.ProjectM.Config
       PropertiesId_DamageRecvMultiOnActiveSkill = 11,
 
       [ProtoEnum(Name=@"PropertiesId_DamageRecvAdd", Value=12)]
-      PropertiesId_DamageRecvAdd = 12
+      PropertiesId_DamageRecvAdd = 12,
+
+      [ProtoEnum(Name=@"PropertiesId_HitAdd", Value=13)]
+      PropertiesId_HitAdd = 13,
+
+      [ProtoEnum(Name=@"PropertiesId_DamageAdd", Value=14)]
+      PropertiesId_DamageAdd = 14,
+
+      [ProtoEnum(Name=@"PropertiesId_DamageMulti", Value=15)]
+      PropertiesId_DamageMulti = 15,
+
+      [ProtoEnum(Name=@"PropertiesId_DamageMultiOnActiveSkill", Value=16)]
+      PropertiesId_DamageMultiOnActiveSkill = 16,
+
+      [ProtoEnum(Name=@"PropertiesId_CriticalDamageMulti", Value=17)]
+      PropertiesId_CriticalDamageMulti = 17
     }
 }

@@ -55,6 +55,7 @@ namespace Quaterex.ProjectM.LogicData
         public ConfConfigableConst GetConfigableConst(ConfigableConstId id) => Get(id, (ConfConfigableConst r) => r.ID);
         public ConfCommonAnimationInfo GetCommonAnimationInfo(int id) => Get(id, (ConfCommonAnimationInfo r) => r.PrimaryKey);
         public ConfBufInfo GetBufInfo(int id) => Get(id, (ConfBufInfo r) => r.PrimaryKey);
+        public ConfPassiveSkillInfo GetPassiveSkillInfo(int id) => Get(id, (ConfPassiveSkillInfo r) => r.PrimaryKey);
         public ConfActiveSkillInfo GetActiveSkillInfo(int id) => Get(id, (ConfActiveSkillInfo r) => r.PrimaryKey);
         public ConfBattleInfo GetBattleInfo(int id) => Get(id, (ConfBattleInfo r) => r.PrimaryKey);
         public ConfBattleWaveInfo GetBattleWaveInfo(int id) => Get(id, (ConfBattleWaveInfo r) => r.PrimaryKey);

@@ -77,6 +77,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
         }
 
         private bool m_collideInvisable;
+        private bool m_isEnded;
 
         /// <summary>
         /// Driven by its own flight and collisions, so no process data is loaded.
@@ -109,7 +110,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
 
         internal override bool OnTick(int detalTime)
         {
-            if (!base.OnTick(detalTime))
+            if (m_isEnded || !base.OnTick(detalTime))
             {
                 return false;
             }
@@ -122,8 +123,9 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
                 return false;
             }
 
+            // A hit that reaches the cap ends the process inside this tick.
             m_flyObject.OnTick(detalTime);
-            return true;
+            return !m_isEnded;
         }
 
         protected virtual void OnFlyObjectCollided(FightActor actor)
@@ -135,6 +137,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
             // A max of 0 or less still allows the first hit, then ends the process.
             if (OnHitCount >= m_onHitCountMax)
             {
+                m_isEnded = true;
                 OnEnd();
             }
         }
