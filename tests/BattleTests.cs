@@ -63,6 +63,7 @@ public class BattleTests
         Assert.Equal("end", recorder.Events.Last());
         Assert.Contains(recorder.Events, e => e.StartsWith("leave "));
         Assert.Contains(recorder.Events, e => e.StartsWith("substitute "));
+        Assert.Contains(recorder.Events, e => e.StartsWith("kill ball "));
         // Every profession casts its active skill, paying balls granted over time.
         Assert.Equal(4, recorder.Casters.Select(a => a.ProfessionType).Distinct().Count());
 
@@ -99,6 +100,45 @@ public class BattleTests
         }
         // The tick covering [300, 350) fires the hit; the one covering [600, 650) ends it.
         Assert.Equal(new[] { "start 0", "OnHit 300", "end 600" }, source.Log);
+    }
+
+    internal static PvpBattle StartedPvp()
+    {
+        var battle = new PvpBattle(1, 50, 1, new PvpBattleSimCtx(), null, Team(101), Team(201));
+        battle.TickFrame();
+        return battle;
+    }
+
+    [Fact]
+    public void ChargeCapsuleCatchesWhatItPassesInEitherDirection()
+    {
+        // Both defenders stand in line 1, 120 from the centre: team 0 at +X, team 1 at -X.
+        var battle = StartedPvp();
+        var start = new Vector2D(0, 0);
+        Assert.Equal("Zhao Dun", Assert.Single(battle.GetActorsInCapsuleOfX(start, 40, 240, 0)).Name);
+        Assert.Equal("Tie Shan", Assert.Single(battle.GetActorsInCapsuleOfX(start, 40, -240, 1)).Name);
+        Assert.Empty(battle.GetActorsInCapsuleOfX(start, 40, -240, 0));
+    }
+
+    [Fact]
+    public void FlyObjectStopsAtItsHitCap()
+    {
+        // Team 0's shooter at (600,0) shoots along line 1, through team 1's defender to its shooter.
+        var battle = StartedPvp();
+        var shooter = battle.GetTeamActorList(0).Single(a => a.ProfessionType == ProfessionType.ProfessionType_Shooter);
+        var targets = battle.GetTeamActorList(1).Where(a => a.CurrLocation.Y == 0).OrderByDescending(a => a.CurrLocation.X).ToList();
+        var process = new ProcessFlyObject(shooter, shooter.ActiveSkill);
+        process.SetupBeforeStart(-1, 0, 500, 0, 0, 0, 0, false, 1, null, 1);
+        process.OnStart();
+        int ticks = 1;
+        while (process.OnTick(50) && ticks < 100)
+        {
+            ticks++;
+        }
+        Assert.Equal(11, ticks);
+        Assert.True(targets[0].CurrHP < targets[0].MaxHP);
+        Assert.False(process.OnTick(50));
+        Assert.Equal(targets[1].MaxHP, targets[1].CurrHP);
     }
 
     [Fact]
