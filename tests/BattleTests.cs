@@ -12,11 +12,6 @@ using Xunit;
 
 public class BattleTests
 {
-    static BattleTests()
-    {
-        BattleSimulaterManager.ProcessDataLoader = new ProcessDataLoader(Path.Combine(AppContext.BaseDirectory, "ConfigData"));
-    }
-
     internal class Recorder : IPvpBattleListener
     {
         public List<string> Events = new List<string>();

@@ -1,13 +1,28 @@
+using System;
+using System.IO;
 using Quaterex.ProjectM.BattleSimulater.Process;
 
 namespace Quaterex.ProjectM.BattleSimulater
 {
-    /// <summary>
-    /// Process data for every battle; set once, before the first skill is cast
-    /// (e.g. new ProcessDataLoader(configDataDir)).
-    /// </summary>
     public static class BattleSimulaterManager
     {
-        public static IProcessDataLoader ProcessDataLoader { get; set; }
+        private static IProcessDataLoader s_processDataLoader;
+
+        /// <summary>
+        /// The skills' timelines; by default ProcessData.json of the ConfigData folder shipped next to
+        /// the program, read at first use. A host sets another loader before the first cast.
+        /// </summary>
+        public static IProcessDataLoader ProcessDataLoader
+        {
+            get
+            {
+                if (s_processDataLoader == null)
+                {
+                    s_processDataLoader = new ProcessDataLoader(Path.Combine(AppContext.BaseDirectory, "ConfigData"));
+                }
+                return s_processDataLoader;
+            }
+            set { s_processDataLoader = value; }
+        }
     }
 }
