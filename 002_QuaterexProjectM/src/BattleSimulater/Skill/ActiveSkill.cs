@@ -95,6 +95,8 @@ namespace Quaterex.ProjectM.BattleSimulater.Skill
                 m_owner.AddProcess(process);
             }
             process.OnStart();
+            // The loaded timeline must suit the process (e.g. a charge has one OnHit, index 0).
+            process.CheckProcessData();
             return true;
         }
 
