@@ -96,7 +96,7 @@ public class LoginUIController : UIControllerBase
     public GameObject RecentServerRoot;
 
     [UnbindDependence]
-    [AutoBind("Assets/ArtistAssets/Prefabs/UI/ServerListItemUIPrefab.prefab", BindRange.InProject)]
+    [AutoBind("Assets/ArtistAssets/Prefabs/UI/ServerListItemUIPrefab.prefab", AutoBindAttribute.BindRange.InProject)]
     public GameObject ServerListItemUIPrefab;
 
     [AutoBind]
@@ -399,6 +399,7 @@ public class LoginUIController : UIControllerBase
             item.ClearContext();
             GameObject.Destroy(item.gameObject);
         }
+        _loginServerListItemUIControllerCache.Clear();
     }
 
     LoginServerListItemUIController CreateServerButton( Quaterex.ProjectM.Core.ServerListItem item, bool isLastLoginServer = false)

@@ -1,0 +1,10 @@
+/// <summary>
+/// The road picture of an adventure path.
+/// </summary>
+public enum AdventrueRoadType
+{
+    Highway,
+    FootPath,
+    Desert,
+    Hell,
+}
