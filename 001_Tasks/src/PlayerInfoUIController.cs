@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Quaterex;
-using Quaterex.EntitySystem;
 using Quaterex.ProjectM.Core;
 
 /// <summary>
