@@ -10,7 +10,18 @@ namespace UnityEngine
         internal GameObject m_GameObject;
         internal bool m_Awoken;
 
-        public GameObject gameObject { get { return m_GameObject; } }
+        /// <summary>As in Unity, a destroyed component throws MissingReferenceException here (a transform does not:
+        /// the stand-in walks transforms internally).</summary>
+        public GameObject gameObject
+        {
+            get
+            {
+                if (m_Destroyed && !(this is Transform))
+                    throw new MissingReferenceException("The object of type '" + GetType().Name
+                        + "' has been destroyed but you are still trying to access it.");
+                return m_GameObject;
+            }
+        }
 
         public Transform transform { get { return m_GameObject.transform; } }
 

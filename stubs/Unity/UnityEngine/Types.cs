@@ -82,9 +82,23 @@ namespace UnityEngine
         }
     }
 
+    public struct Keyframe
+    {
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
+
+        public float time { get; set; }
+
+        public float value { get; set; }
+    }
+
     public class AnimationCurve
     {
         readonly List<KeyValuePair<float, float>> m_Keys = new List<KeyValuePair<float, float>>();
+
+        public int length { get { return m_Keys.Count; } }
+
+        /// <summary>A copy of the keys, in time order.</summary>
+        public Keyframe[] keys { get { return m_Keys.ConvertAll(k => new Keyframe(k.Key, k.Value)).ToArray(); } }
 
         /// <summary>Adds a key kept in time order; returns its index, or -1 when a key already has that time.</summary>
         public int AddKey(float time, float value)
@@ -108,6 +122,11 @@ namespace UnityEngine
 
         /// <summary>Removes the live particles: none are simulated here.</summary>
         public void Clear() { }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
