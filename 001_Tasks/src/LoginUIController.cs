@@ -399,6 +399,7 @@ public class LoginUIController : UIControllerBase
             item.ClearContext();
             GameObject.Destroy(item.gameObject);
         }
+        _loginServerListItemUIControllerCache.Clear();
     }
 
     LoginServerListItemUIController CreateServerButton( Quaterex.ProjectM.Core.ServerListItem item, bool isLastLoginServer = false)
