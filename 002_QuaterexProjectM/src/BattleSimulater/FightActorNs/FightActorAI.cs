@@ -203,8 +203,14 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 var owner = m_ownerFightActor;
                 if (owner.ReserveChangeLineGrid != null)
                 {
-                    // Arrived: the reserved grid becomes the base grid.
                     var grid = owner.ReserveChangeLineGrid.Value;
+                    var gridLocation = BattleFieldDefine.GetLocationByGlobalGridIndex(grid.X, grid.Y);
+                    if (owner.CurrLocation != gridLocation)
+                    {
+                        owner.OnMove2LocationCmd(gridLocation);
+                        return true;
+                    }
+                    // Arrived: the reserved grid becomes the base grid.
                     owner.Battle.ClearReserveGridByShooter(owner);
                     if (owner.BaseGridIndex != null)
                     {
