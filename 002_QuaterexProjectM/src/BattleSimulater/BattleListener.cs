@@ -4,7 +4,7 @@ using Quaterex.ProjectM.BattleSimulater.FightActorNs;
 namespace Quaterex.ProjectM.BattleSimulater
 {
     /// <summary>
-    /// Battle events for a view or a recorder. Exceptions thrown by a listener are logged and ignored.
+    /// Battle events for a view or a recorder; the battle logs and skips most exceptions a listener throws.
     /// </summary>
     public interface IBattleListener
     {
