@@ -1,12 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using Quaterex.ProjectM.BattleSimulater;
 using Quaterex.ProjectM.BattleSimulater.Process;
 using Quaterex.ProjectM.BattleSimulater.SceneDataNs;
 using Quaterex.ProjectM.LogicData;
 using Quaterex.ProjectM.LogicData.LogicSceneActorNs;
 
-// Runs one PvP auto battle on the shipped data: dotnet run --project examples/BattleExample -- <seed>
+// Runs one PvP auto battle, then the guild dungeon level 1 in two runs, on the shipped data:
+// dotnet run --project examples/BattleExample -- <seed>
 int seed = args.Length > 0 ? int.Parse(args[0]) : 1;
 string dataDir = Path.Combine(AppContext.BaseDirectory, "ConfigData");
 LogicDataHelper.ConfigDataLoader = new ConfigDataLoader(dataDir);
@@ -32,4 +34,28 @@ Console.WriteLine("kills: team 0 {0}, team 1 {1}", battle.GetTeamKillCount(0), b
 foreach (var actor in FightActorSceneInfo.CaptureField(battle))
 {
     Console.WriteLine("  " + actor);
+}
+
+// Guild dungeon level 1: three cards start it fresh; the full team resumes where they stopped.
+var level = LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(1);
+string saved = "";
+foreach (int cardCount in new[] { 3, 5 })
+{
+    var team = Team(101);
+    team.CardInfoList.RemoveRange(cardCount, team.CardInfoList.Count - cardCount);
+    var pveCtx = new GuildPveBattleSimCtx();
+    pveCtx.InitBattleCtxFromSerializedInfo(saved, level);
+    var pve = new GuildPveBattle(2, 50, seed, (int)level.MonsterLevel, pveCtx, null, level.PrimaryKey, team);
+    pve.Run();
+    saved = pveCtx.SerializeBattleCtxInfo();
+    Console.WriteLine("guild dungeon, {0} cards from wave {1}: team {2} wins after {3} ms, damage {4}",
+        cardCount, pveCtx.PveBattleStartWaveId, pveCtx.WinTeam, pveCtx.BattleEndTime, pveCtx.DamageValue);
+    Console.WriteLine("  end wave {0} (run {1}), monster HP {2}, progress {3} (+{4}) of 10000",
+        pveCtx.PveBattleEndWaveId, pveCtx.CurrentRun, string.Join(",", pveCtx.EndWaveMonsterHpList), pveCtx.ProcessCurrent, pveCtx.ProcessAdd);
+    Console.WriteLine("  drops: {0}", string.Join(", ", pveCtx.DropItemList.Select(item => item.Key + " " + item.Value)));
+    Console.WriteLine("  saved: {0}", saved);
+    if (pveCtx.WinTeam == 0)
+    {
+        break;
+    }
 }

@@ -21,8 +21,6 @@ namespace Quaterex.ProjectM.BattleSimulater
     {
         public int PveBattleId;
         public List<KeyValuePair<ItemType, int>> DropItemList = new List<KeyValuePair<ItemType, int>>();
-        /// <summary>Recorded player input, replayed in InputTime order when a battle uses it.</summary>
-        public List<PlayerInputCmd> InputCmdList = new List<PlayerInputCmd>();
 
         public PveBattleSimCtx() { }
     }

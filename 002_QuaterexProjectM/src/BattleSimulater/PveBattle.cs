@@ -20,7 +20,7 @@ namespace Quaterex.ProjectM.BattleSimulater
         protected List<ConfBattleWaveInfo> m_confWaveList = new List<ConfBattleWaveInfo>();
         protected int m_currWaveIndex;
         protected ConfBattleWaveInfo m_currConfWaveInfo;
-        /// <summary>Monsters of the wave not yet entered, the next due last.</summary>
+        /// <summary>Monsters of the wave not yet entered, popped from the end: by StartDelay, then config order.</summary>
         protected List<ConfBattleWaveMonsterInfo> m_currWaveMonsterInfoList = new List<ConfBattleWaveMonsterInfo>();
         protected List<ConfBattleWaveMonsterInfo> m_preEnterBattleFinished_currWaveMonsterInfoList = new List<ConfBattleWaveMonsterInfo>();
         protected int m_waveStartDelayEndTime;
@@ -29,7 +29,6 @@ namespace Quaterex.ProjectM.BattleSimulater
         protected PveBattleRandomBallContext m_randomBallCtx;
         private readonly PlayerBattleTeamInfo m_playerTeam;
         private readonly Dictionary<ProfessionType, int> m_skillBallCount = new Dictionary<ProfessionType, int>();
-        private int m_inputCmdIndex;
 
         public PveBattle(ulong instanceId, int msFrameTime, int randomSeed, int pveBattleLevel, PveBattleSimCtx simCtx, IPveBattleListener listener,
             int pveLevelId, PlayerBattleTeamInfo playerTeam, bool useSimCtxInput = false, int rewardBonus = 0)
@@ -37,7 +36,6 @@ namespace Quaterex.ProjectM.BattleSimulater
         {
             PveBattleLevel = pveBattleLevel;
             m_playerTeam = playerTeam;
-            UseSimCtxInput = useSimCtxInput;
             ConfLevelInfo = LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(pveLevelId);
             if (ConfLevelInfo == null)
             {
@@ -61,8 +59,12 @@ namespace Quaterex.ProjectM.BattleSimulater
         public int PveBattleLevel { get; private set; }
         public ConfPveLevelInfo ConfLevelInfo { get; private set; }
         public ConfBattleInfo ConfBattleInfo { get { return m_confBattleInfo; } }
-        /// <summary>Player actions come from SimCtx.InputCmdList, and player cards do not auto-cast.</summary>
-        public bool UseSimCtxInput { get; private set; }
+
+        /// <summary>The player clicked the random ball: it grants its colour's skill ball if it is active.</summary>
+        public bool OnRandomBallClicked()
+        {
+            return m_randomBallCtx.OnRandomBallClickedCmd();
+        }
 
         public override FightActor.FightActorFsm CreateFightActorFsm(FightActor fightActor)
         {
@@ -172,7 +174,7 @@ namespace Quaterex.ProjectM.BattleSimulater
                     throw new InvalidConfIdException("Invalid waveMonsterId", id);
                 }
                 return info;
-            }).OrderByDescending(info => info.StartDelay).ToList();
+            }).OrderBy(info => info.StartDelay).Reverse().ToList();
             m_preEnterBattleFinished_currWaveMonsterInfoList.Clear();
             m_waveStartDelayEndTime = CurrTime + LogicDataHelper.ConfigDataLoader.GetConfigableConst(ConfigableConstId.ConfigableConstId_MonsterPreEntryBattleTimespan).Value;
         }
@@ -214,7 +216,6 @@ namespace Quaterex.ProjectM.BattleSimulater
 
         protected override void PreTickActors()
         {
-            TickSimCtxInput();
             TickMonsterEnterBattle();
             m_randomBallCtx.TickFrame();
         }
@@ -258,53 +259,6 @@ namespace Quaterex.ProjectM.BattleSimulater
                 var monster = FightActorFactory.CreateMonsterFightActor(AllocateActorId(), 1, this, monsterInfo, info, PveBattleLevel);
                 AddFightActor2Battle(monster, 1, null, true, info.StartLine);
                 m_currWaveMonsterInfoList.RemoveAt(index);
-            }
-        }
-
-        /// <summary>Replays the recorded inputs that are due, in order.</summary>
-        private void TickSimCtxInput()
-        {
-            var cmdList = SimCtx.InputCmdList;
-            while (UseSimCtxInput && m_inputCmdIndex < cmdList.Count && cmdList[m_inputCmdIndex].InputTime <= m_currTime)
-            {
-                var cmd = cmdList[m_inputCmdIndex++];
-                var actor = GetFightActorByActorId(cmd.SrcActor);
-                switch (cmd.CmdType)
-                {
-                    case PlayerInputCmdType.PlayerInputCmdType_CastActiveSkill:
-                        actor?.CastActiveSkillByInput();
-                        break;
-                    case PlayerInputCmdType.PlayerInputCmdType_Move2Grid:
-                        if (actor != null)
-                        {
-                            MoveToGrid(actor, cmd.DestGridIndex);
-                        }
-                        break;
-                    case PlayerInputCmdType.PlayerInputCmdType_ClickRandomBall:
-                        m_randomBallCtx.OnRandomBallClickedCmd();
-                        break;
-                }
-            }
-        }
-
-        /// <summary>Moves a player card to a grid of its side, exchanging places with its occupant.</summary>
-        private void MoveToGrid(FightActor actor, Vector2D grid)
-        {
-            if (actor.TeamId != 0 || actor.BaseGridIndex == null || !BattleFieldDefine.IsGridInTeamSide(grid, 0))
-            {
-                return;
-            }
-            var oldGrid = actor.BaseGridIndex.Value;
-            var occupant = GetFightActorOccupyGrid(grid);
-            UnoccupyGrid(actor, oldGrid);
-            actor.BaseGridIndex = grid;
-            OccupyGrid(actor, grid);
-            actor.OnMove2LocationCmd(BattleFieldDefine.GetLocationByGlobalGridIndex(grid.X, grid.Y));
-            if (occupant != null && occupant != actor)
-            {
-                occupant.BaseGridIndex = oldGrid;
-                OccupyGrid(occupant, oldGrid);
-                occupant.OnMove2LocationCmd(BattleFieldDefine.GetLocationByGlobalGridIndex(oldGrid.X, oldGrid.Y));
             }
         }
 

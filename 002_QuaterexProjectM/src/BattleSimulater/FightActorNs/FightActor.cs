@@ -351,11 +351,6 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
             return true;
         }
 
-        internal bool CastActiveSkillByInput()
-        {
-            return OnCastActiveSkillCmd();
-        }
-
         public void CancelSkillCasting()
         {
             var skill = m_activeSkillCastiing;

@@ -39,14 +39,12 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
             internal virtual bool NeedShiftOnCollidedWithFriend() { return false; }
 
             /// <summary>
-            /// PvE: once a second, casts the active skill when its trigger holds (a player card not while
-            /// the battle replays recorded input); a monster then waits MonsterActiveSkillCD.
+            /// PvE: once a second, casts the active skill when its trigger holds; a monster then waits MonsterActiveSkillCD.
             /// </summary>
             protected bool TryActiveSkill()
             {
                 var owner = m_ownerFightActor;
-                var pveBattle = owner.Battle as PveBattle;
-                if (owner.m_activeSkill == null || CurrTime < m_nextActiveSkillCheckTime || (owner.TeamId == 0 && pveBattle != null && pveBattle.UseSimCtxInput))
+                if (owner.m_activeSkill == null || CurrTime < m_nextActiveSkillCheckTime)
                 {
                     return false;
                 }
