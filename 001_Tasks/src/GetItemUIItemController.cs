@@ -140,7 +140,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetCard(ClientCardInfo card, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.Card;
+        _itemType = ItemType.ItemType_Card;
         _itemId = card.CardId;
 
         SpriteInfo sprite = null;
@@ -163,7 +163,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetCardFragment(ClientCardFragmentInfo cardFragment, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.CardPatch;
+        _itemType = ItemType.ItemType_CardFragment;
         _itemId = cardFragment.CardId;
 
         SpriteInfo sprite = null;
@@ -185,7 +185,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetEquip(ClientEquipInfo equip, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.Equip;
+        _itemType = ItemType.ItemType_Equip;
         _itemId = equip.EquipId;
         SpriteInfo sprite = null;
         spriteDict.TryGetValue(equip.ConfEquipInfo.IconRes, out sprite);
@@ -204,7 +204,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetEquipFragment(ClientEquipFragmentInfo equipFragment, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.EquipPatch;
+        _itemType = ItemType.ItemType_EquipFragment;
         _itemId = equipFragment.EquipId;
         SpriteInfo sprite = null;
         spriteDict.TryGetValue(equipFragment.ConfEquipInfo.IconRes, out sprite);
@@ -223,7 +223,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetKongfu(ClientKongfuInfo kongfu, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.Kongfu;
+        _itemType = ItemType.ItemType_Kongfu;
         _itemId = kongfu.KongfuId;
         SpriteInfo sprite = null;
         spriteDict.TryGetValue(kongfu.ConfKongfuInfo.IconRes, out sprite);
@@ -242,7 +242,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetKongfuFragment(ClientKongfuFragmentInfo kongfuFragment, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.KongfuPatch;
+        _itemType = ItemType.ItemType_KongfuFragment;
         _itemId = kongfuFragment.KongfuId;
         SpriteInfo sprite = null;
         spriteDict.TryGetValue(kongfuFragment.ConfKongfuInfo.IconRes, out sprite);
@@ -262,7 +262,7 @@ public class GetItemUIItemController : UIControllerBase
 
     public void SetItem(ClientItemInfo item, int count, Dictionary<string, SpriteInfo> spriteDict)
     {
-        _itemType = ItemType.Item;
+        _itemType = ItemType.ItemType_Item;
         _itemId = item.confItem.ID;
         SpriteInfo sprite = null;
         spriteDict.TryGetValue(item.confItem.Icon, out sprite);

@@ -29,6 +29,13 @@ namespace Quaterex.ProjectM.Config
             get { return _IconRes; }
             set { _IconRes = value; }
         }
+        private string _Desc;
+        [ProtoMember(4, IsRequired = true, Name=@"Desc", DataFormat = DataFormat.Default)]
+        public string Desc
+        {
+            get { return _Desc; }
+            set { _Desc = value; }
+        }
         private IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 			=> Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -36,6 +36,13 @@ namespace Quaterex.ProjectM.Config
             get { return _Icon; }
             set { _Icon = value; }
         }
+        private string _Desc;
+        [ProtoMember(5, IsRequired = true, Name=@"Desc", DataFormat = DataFormat.Default)]
+        public string Desc
+        {
+            get { return _Desc; }
+            set { _Desc = value; }
+        }
         private IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 			=> Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

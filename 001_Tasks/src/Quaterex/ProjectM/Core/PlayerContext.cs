@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using Quaterex.ProjectM.Config;
+using Quaterex.ProjectM.LogicData;
+using Quaterex.ProjectM.Protocol;
+
+namespace Quaterex.ProjectM.Core
+{
+    public class PlayerContext
+    {
+        /// <summary>
+        /// Functions whose entry shows the "new" badge, and functions the client keeps hidden,
+        /// filled from the player's state.
+        /// </summary>
+        public readonly HashSet<UIFunctionType> newTagFunctionSet = new HashSet<UIFunctionType>();
+        public readonly HashSet<UIFunctionType> clientLockFunctionSet = new HashSet<UIFunctionType>();
+
+        public bool HasNewTag_ChuangWangBaoZang() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_CHUANGWANG_BAOZANG); }
+        public bool HasNewTag_JieBiao() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_JIEBIAO); }
+        public bool HasNewTag_JuXianZhuang() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_INVASION); }
+        public bool HasNewTag_MoJiaoRuQin() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_DEMON); }
+        public bool HasNewTag_Adventure() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_ADVENTURE); }
+        public bool HasNewTag_SFExpressage() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_SFEXPRESSAGE); }
+        public bool HasNewTag_DaoChangActivity() { return newTagFunctionSet.Contains(UIFunctionType.UIYTPE_DAOCHANG); }
+        public bool HasNewTag_YungongJuqi() { return newTagFunctionSet.Contains(UIFunctionType.UITYPE_YUNGONGJUQI); }
+
+        public bool IsClientLock_DaoChang() { return clientLockFunctionSet.Contains(UIFunctionType.UIYTPE_DAOCHANG); }
+        public bool IsClientLock_YungongJuqi() { return clientLockFunctionSet.Contains(UIFunctionType.UITYPE_YUNGONGJUQI); }
+
+        public static bool GetDetailFromDropItemInfo(ProDropItemInfo info, out string icon, out string name, ref bool isPuzzle)
+        {
+            return GetDetailFromItemIdAndType((ItemType)info.Type, info.Id, out icon, out name, ref isPuzzle);
+        }
+
+        public static bool GetDetailFromItemIdAndType(ItemType type, int id, out string icon, out string name, ref bool isPuzzle)
+        {
+            string description;
+            return GetDetailFromItemIdAndType(type, id, out icon, out name, out description, ref isPuzzle);
+        }
+
+        /// <summary>
+        /// Resolves an item's icon key, name and description from config; a fragment resolves as its
+        /// whole item and sets isPuzzle. False, with nothing resolved, for an unknown id or a type
+        /// without an item row.
+        /// </summary>
+        public static bool GetDetailFromItemIdAndType(ItemType type, int id, out string icon, out string name, out string description, ref bool isPuzzle)
+        {
+            icon = null;
+            name = null;
+            description = null;
+            ConfigDataLoader loader = LogicDataHelper.ConfigDataLoader;
+            switch (type)
+            {
+                case ItemType.ItemType_Card:
+                case ItemType.ItemType_CardFragment:
+                    ConfCardInfo card = loader.GetCardInfo(id);
+                    ConfCardPictureInfo picture = card == null ? null : loader.GetCardPictureInfo(card.CardPictureId);
+                    if (picture == null)
+                    {
+                        return false;
+                    }
+                    icon = picture.IconRes;
+                    name = card.CharacterName;
+                    description = card.CharacterDesc;
+                    break;
+                case ItemType.ItemType_Equip:
+                case ItemType.ItemType_EquipFragment:
+                    ConfEquipInfo equip = loader.GetEquipInfo(id);
+                    if (equip == null)
+                    {
+                        return false;
+                    }
+                    icon = equip.IconRes;
+                    name = equip.Name;
+                    description = equip.Desc;
+                    break;
+                case ItemType.ItemType_Kongfu:
+                case ItemType.ItemType_KongfuFragment:
+                    ConfKongfuInfo kongfu = loader.GetKongfuInfo(id);
+                    if (kongfu == null)
+                    {
+                        return false;
+                    }
+                    icon = kongfu.IconRes;
+                    name = kongfu.Name;
+                    description = kongfu.Desc;
+                    break;
+                case ItemType.ItemType_Item:
+                    ConfItemInfo item = loader.GetItemInfo(id);
+                    if (item == null)
+                    {
+                        return false;
+                    }
+                    icon = item.Icon;
+                    name = item.Name;
+                    description = item.Desc;
+                    break;
+                default:
+                    return false;
+            }
+            isPuzzle = type == ItemType.ItemType_CardFragment || type == ItemType.ItemType_EquipFragment || type == ItemType.ItemType_KongfuFragment;
+            return true;
+        }
+    }
+}

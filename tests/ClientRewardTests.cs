@@ -1,0 +1,141 @@
+using System.Collections.Generic;
+using Quaterex.ProjectM.ClientLogicData;
+using Quaterex.ProjectM.Config;
+using Quaterex.ProjectM.Core;
+using Quaterex.ProjectM.LogicData;
+using Quaterex.ProjectM.Protocol;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class ClientRewardTests
+{
+    const string UI = "Assets/ArtistAssets/Prefabs/UI/";
+
+    static GameObject Prefab(string name) { return (GameObject)Resources.Load(UI + name + ".prefab"); }
+
+    static T Open<T>(string prefab) where T : Component
+    {
+        return ((GameObject)Object.Instantiate(Prefab(prefab))).GetComponent<T>();
+    }
+
+    static Dictionary<string, SpriteInfo> Sprites()
+    {
+        var dict = new Dictionary<string, SpriteInfo>();
+        foreach (var key in new[] { "Card_ZhaoYun", "Equip_IronSword", "Kongfu_TigerFist", "Item_StrengthPill" })
+            dict[key] = new SpriteInfo { spriteName = key + "_sprite" };
+        return dict;
+    }
+
+    static ProDropItemInfo Drop(ItemType type, int id, uint num) { return new ProDropItemInfo { Type = (int)type, Id = id, Num = num }; }
+
+    [Fact]
+    public void RewardCellShowsDropFragmentAndFirstRechargeBoxAndReportsIconTap()
+    {
+        var cell = Open<GetItemUIItemController>("GetItemUIItemPrefab");
+        var tapped = new List<(ItemType, int)>();
+        cell.SetIconSpriteClickAction((type, id) => tapped.Add((type, id)));
+
+        cell.SetDropItem(Drop(ItemType.ItemType_KongfuFragment, 301, 3), Sprites());
+        Assert.Equal(("Kongfu_TigerFist_sprite", "Tiger Fist Fragment", "3", true),
+            (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
+        cell.IconSprite.gameObject.SendMessage("OnClick");
+
+        cell.SetCardFragment(new ClientCardFragmentInfo(101), 4, Sprites());
+        Assert.Equal(("Card_ZhaoYun_sprite", "Zhao Yun", "4", true),
+            (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
+        cell.IconSprite.gameObject.SendMessage("OnClick");
+
+        cell.SetFirstRechargeGiftItem(LogicDataHelper.ConfigDataLoader.GetFirstRechargeGiftBox(2), Sprites());
+        Assert.Equal(("Item_StrengthPill_sprite", "Strength Pill", "5", false),
+            (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
+        cell.IconSprite.gameObject.SendMessage("OnClick");
+
+        Assert.Equal(new[] { (ItemType.ItemType_KongfuFragment, 301), (ItemType.ItemType_CardFragment, 101), (ItemType.ItemType_Item, 401) }, tapped);
+    }
+
+    [Fact]
+    public void UnresolvedDropShowsItsIdAndCount()
+    {
+        var cell = Open<GetItemUIItemController>("GetItemUIItemPrefab");
+        cell.SetDropItem(Drop(ItemType.ItemType_Equip, 999, 2), Sprites());
+        Assert.Equal(("999", "2"), (cell.NameLabel.text, cell.NumberValueLabel.text));
+        cell.SetDropItem(Drop(ItemType.ItemType_GameMoney, 1, 50), Sprites(), false);
+        Assert.Equal(("1", ""), (cell.NameLabel.text, cell.NumberValueLabel.text));
+    }
+
+    [Fact]
+    public void ItemDetailResolvesEachTypeFromConfigAndMarksFragments()
+    {
+        bool isPuzzle = false;
+        Assert.True(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_EquipFragment, 201, out var icon, out var name, out var desc, ref isPuzzle));
+        Assert.Equal(("Equip_IronSword", "Iron Sword", "A plain iron sword.", true), (icon, name, desc, isPuzzle));
+        Assert.True(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_Card, 101, out icon, out name, ref isPuzzle));
+        Assert.Equal(("Card_ZhaoYun", "Zhao Yun", false), (icon, name, isPuzzle));
+        Assert.False(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_Item, 12345, out icon, out name, ref isPuzzle));
+        Assert.Null(icon);
+    }
+
+    [Fact]
+    public void GiftPreviewPoolsCellsOnItsGridAndScalesIn()
+    {
+        var asset = Prefab("GiftPreviewPrefab");
+        asset.AddComponent<GiftPreviewUIController>().ItemPrefab = Prefab("GiftPreviewItemPrefab");
+        var scaleIn = asset.AddComponent<TweenScale>();
+        scaleIn.from = Vector3.zero;
+        scaleIn.enabled = false;
+        var popup = Open<GiftPreviewUIController>("GiftPreviewPrefab");
+
+        popup.InitWithList(new List<ProDropItemInfo> { Drop(ItemType.ItemType_Card, 101, 1), Drop(ItemType.ItemType_EquipFragment, 201, 6), Drop(ItemType.ItemType_Item, 401, 2) }, Sprites());
+        popup.SetGetItemUIEffect();
+        Assert.Equal(Vector3.zero, popup.transform.localScale);
+        Engine.RunFrame();
+        var cells = popup.ItemRoot.GetComponentsInChildren<GiftPreviewItemUIController>(true);
+        Assert.Equal(new[] { 0f, -200f, -400f }, System.Array.ConvertAll(cells, c => c.transform.localPosition.y));
+        Assert.Equal(("Iron Sword", "A plain iron sword.", "6", "Equip_IronSword_sprite", true),
+            (cells[1].NameValueLabel.text, cells[1].ItemInfoLabel.text, cells[1].ItemNumberValueLabel.text, cells[1].ItemSprite.spriteName, cells[1].Puzzle.gameObject.activeSelf));
+
+        Engine.RunFrames(7);
+        Assert.Equal(Vector3.zero, popup.transform.localScale);
+        Engine.RunFrames(40);
+        Assert.Equal(Vector3.one, popup.transform.localScale);
+
+        popup.InitWithList(new List<ProDropItemInfo> { Drop(ItemType.ItemType_Kongfu, 301, 1) }, Sprites());
+        var grid = popup.ItemRoot.GetComponent<UIGrid>();
+        Assert.True(grid.repositionNow);
+        Engine.RunFrame();
+        Assert.False(grid.repositionNow);
+        Assert.Equal(3, popup.ItemRoot.GetComponentsInChildren<GiftPreviewItemUIController>(true).Length);
+        Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(cells, c => c.gameObject.activeSelf));
+        Assert.Equal("Tiger Fist", cells[0].NameValueLabel.text);
+    }
+
+    [Fact]
+    public void DropSourceEntryShowsLockAndCountsClicksOnlyWhileClickable()
+    {
+        var locked = Open<LookForDropItemUIController>("LookForDropItemPrefab");
+        locked.SetLockState(true);
+        Assert.Equal((true, false, false), (locked.lockSprite.gameObject.activeSelf, locked.starNumLabel.gameObject.activeSelf, locked.chanllengeCountTipsLabel.gameObject.activeSelf));
+
+        var entry = Open<LookForDropItemUIController>("LookForDropItemPrefab");
+        entry.SetBaseInfo(3, 302, (int)PveInstanceDifficultyType.PIDT_Hard);
+        entry.SetLockState(false);
+        entry.SetLevelInfo("Hard", "Dark Forest");
+        entry.SetStarNum("2/3");
+        Assert.Equal(("InstanceDifficultType_Hard", false, true, "Hard: Dark Forest"),
+            (entry.DifficultyInfo, entry.IsLock, entry.starNumLabel.gameObject.activeSelf, entry.levelInfoLabel.text));
+
+        int clicks = 0;
+        entry.SetDropItemInstanceClickEvent(e => { if (e == entry) clicks++; });
+        entry.chapterSprite.gameObject.SendMessage("OnClick");
+        Assert.Equal(0, clicks);
+        entry.isClickable = true;
+        entry.chapterSprite.gameObject.SendMessage("OnClick");
+        Assert.Equal(1, clicks);
+
+        bool opened = false;
+        entry.SetClickedEffect(() => opened = true);
+        Engine.RunFrames(40);
+        Assert.True(opened);
+    }
+}
