@@ -139,3 +139,63 @@ public class ClientRewardTests
         Assert.True(opened);
     }
 }
+
+// GameClient.instance is one static for the process (see NetworkTaskTests).
+[Collection("GameClient")]
+public class PveEventHubTests
+{
+    [Fact]
+    public void HubLaysOutNineEntriesMovesTheArrowAndRaisesEnterAndMain()
+    {
+        var client = new GameObject("GameClient").AddComponent<GameClient>();
+        client.playerContext.newTagFunctionSet.Add(UIFunctionType.UITYPE_JIEBIAO);
+        client.playerContext.clientLockFunctionSet.Add(UIFunctionType.UIYTPE_DAOCHANG);
+        var asset = (GameObject)Resources.Load("Assets/ArtistAssets/Prefabs/UI/PVEEventUIPrefab.prefab");
+        var prefabHub = asset.AddComponent<PVEEventUIController>();
+        prefabHub.ArrowEffectPrefab = (GameObject)Resources.Load("Assets/ArtistAssets/Prefabs/UI/Effect/PropertyArrowsEffectUIPrefab.prefab");
+        prefabHub.initItemPosY = -40;
+        prefabHub.distance = 20;
+        var hub = ((GameObject)Object.Instantiate(asset)).GetComponent<PVEEventUIController>();
+
+        hub.ReloadItems();
+        hub.AddChuanWangBaoZangItem(false);
+        hub.AddJieBiaoItem(false);
+        hub.AddJuXianZhuangItem(false, "01:00:00");
+        hub.AddJuXianZhuangSpecialItem(true, "00:30:00");
+        hub.AddMoJiaoRuQinItem(false);
+        hub.AddAdventureItem(false);
+        hub.AddSFExpressageItem(false);
+        hub.AddDaoChangItem(false);
+        hub.AddYungongJuqiItem(false);
+        hub.FinishAddAction();
+
+        Assert.Equal(new[] { 0f, 120f, 240f, 360f, 480f, 600f, 720f, 840f, 960f }, hub.subControllerList.ConvertAll(c => c.transform.localPosition.x));
+        Assert.All(hub.subControllerList, c => Assert.Equal(-40f, c.transform.localPosition.y));
+        Assert.Equal((true, false), (hub.jieBiaoController.transform.Find("NewEventTag").gameObject.activeSelf, hub.chuangWangBaoZangController.transform.Find("NewEventTag").gameObject.activeSelf));
+        Assert.Equal((true, false), (hub.specialJuXianZhuangController.lockSprite.activeSelf, hub.normalJuXianZhuangController.lockSprite.activeSelf));
+        Assert.Equal(("00:30:00", true), (hub.specialJuXianZhuangController.remainTimeLabel.text, hub.specialJuXianZhuangController.specialSprite.activeSelf));
+        Assert.Equal((false, true), (hub.daoChangController.gameObject.activeSelf, hub.YungongJuqiController.gameObject.activeSelf));
+        Assert.Equal(UIFunctionType.UITYPE_ADVENTURE, hub.adventureController.PVEEventType);
+
+        hub.SetCurrentSelectedItem(hub.jieBiaoController);
+        var arrow = hub.jieBiaoController.arrowRoot.transform.GetChild(0);
+        hub.SetCurrentSelectedItem(hub.adventureController);
+        Assert.Equal((false, true), (hub.jieBiaoController.selectedSprite.activeSelf, hub.adventureController.selectedSprite.activeSelf));
+        Assert.Equal((hub.adventureController.arrowRoot.transform, true), (arrow.parent, arrow.gameObject.activeSelf));
+        Assert.Equal(0, hub.jieBiaoController.arrowRoot.transform.childCount);
+
+        bool entered = false;
+        hub.DoEventOnEventItemClick(hub.adventureController, () => entered = true);
+        Engine.RunFrames(40);
+        Assert.True(entered);
+
+        var raised = new List<string>();
+        hub.eventOnEnterButtonClick += () => raised.Add("enter");
+        hub.eventOnMainUIButtonClick += () => raised.Add("main");
+        hub.enterButton.gameObject.SendMessage("OnClick");
+        hub.mainUIButton.gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { "enter", "main" }, raised);
+        Object.Destroy(client.gameObject);
+        Engine.RunFrame();
+    }
+}

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Quaterex.ProjectM.Config;
 using Quaterex.ProjectM.LogicData;
@@ -5,8 +6,47 @@ using Quaterex.ProjectM.Protocol;
 
 namespace Quaterex.ProjectM.Core
 {
+    /// <summary>
+    /// The player's state on the client and its requests to the game server. Each request goes out
+    /// as its protocol message; each ack that comes back is raised as its event.
+    /// </summary>
     public class PlayerContext
     {
+        public event Action<YungongJuqiSelectContentAck> EventOnYungongJuqiSelectContentAck;
+        public event Action<YungongJuqiContentRefreshAck> EventOnYungongJuqiContentRefreshAck;
+        public event Action<YungongJuqiActiveCountPurchaseAck> EventOnYungongJuqiActiveCountPurchaseAck;
+
+        public void OnYungongJuqiSelectContentReq(int index)
+        {
+            GameClient.instance.Send(new YungongJuqiSelectContentReq { ContentIndex = index });
+        }
+
+        public void OnYungongJuqiContentRefreshReq()
+        {
+            GameClient.instance.Send(new YungongJuqiContentRefreshReq());
+        }
+
+        public void OnYungongJuqiActiveCountPurchaseReq()
+        {
+            GameClient.instance.Send(new YungongJuqiActiveCountPurchaseReq());
+        }
+
+        internal void OnMessage(object msg)
+        {
+            switch (msg)
+            {
+                case YungongJuqiSelectContentAck ack:
+                    EventOnYungongJuqiSelectContentAck?.Invoke(ack);
+                    break;
+                case YungongJuqiContentRefreshAck ack:
+                    EventOnYungongJuqiContentRefreshAck?.Invoke(ack);
+                    break;
+                case YungongJuqiActiveCountPurchaseAck ack:
+                    EventOnYungongJuqiActiveCountPurchaseAck?.Invoke(ack);
+                    break;
+            }
+        }
+
         /// <summary>
         /// Functions whose entry shows the "new" badge, and functions the client keeps hidden,
         /// filled from the player's state.
