@@ -500,11 +500,11 @@ public class CardInfoJingMaiUIController : UIControllerBase
 				JinMaiNeddItemList[i].gameObject.SetActive(true);
 				// Item types other than normal, hero and zhenqi show an owned count of 0.
 				uint affectItemCount = 0;
-				if (needItemList[i].Type == (uint)ItemType.ItemType_Normal)
+				if (needItemList[i].Type == (uint)ItemType.ItemType_Item)
 				{
                     affectItemCount = GameClient.instance.playerContext.GetItemCountById(needItemList[i].Id);
 				}
-				else if (needItemList[i].Type == (uint)ItemType.ItemType_Hero)
+				else if (needItemList[i].Type == (uint)ItemType.ItemType_Card)
 				{
 					affectItemCount = GameClient.instance.playerContext.GetUnEquipedAndUnlockCardCountById(needItemList[i].Id);
 				}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Quaterex.ProjectM.Protocol;
 
 namespace Quaterex.ProjectM.Core
@@ -9,6 +10,47 @@ namespace Quaterex.ProjectM.Core
     /// </summary>
     public class PlayerContext
     {
+        /// <summary>The player's items: count held, by item id.</summary>
+        public Dictionary<int, uint> itemCountDict = new Dictionary<int, uint>();
+
+        /// <summary>The player's cards.</summary>
+        public List<ProCardInfo> cardList = new List<ProCardInfo>();
+
+        /// <summary>The battle team: the cards placed in it (and their accompanying cards) are equipped.</summary>
+        public List<ProBattleSlotInfo> battleSlotList = new List<ProBattleSlotInfo>();
+
+        /// <summary>The player's zhenqi, spent on meridian breakthroughs.</summary>
+        public int Zhenqi { get; set; }
+
+        public uint GetItemCountById(int id)
+        {
+            uint count;
+            itemCountDict.TryGetValue(id, out count);
+            return count;
+        }
+
+        /// <summary>
+        /// How many of the player's cards of this card id could be spent: those neither locked nor in
+        /// the battle team.
+        /// </summary>
+        public uint GetUnEquipedAndUnlockCardCountById(int id)
+        {
+            var equiped = new HashSet<ulong>();
+            foreach (ProBattleSlotInfo slot in battleSlotList)
+            {
+                equiped.Add(slot.Card.Card.InstanceId);
+                if (slot.Card.AccompanyCard != null)
+                    equiped.Add(slot.Card.AccompanyCard.InstanceId);
+            }
+            uint count = 0;
+            foreach (ProCardInfo card in cardList)
+            {
+                if (card.CardId == id && !card.IsLock && !equiped.Contains(card.InstanceId))
+                    count++;
+            }
+            return count;
+        }
+
         public event Action<YungongJuqiSelectContentAck> EventOnYungongJuqiSelectContentAck;
         public event Action<YungongJuqiContentRefreshAck> EventOnYungongJuqiContentRefreshAck;
         public event Action<YungongJuqiActiveCountPurchaseAck> EventOnYungongJuqiActiveCountPurchaseAck;
