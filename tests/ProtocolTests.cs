@@ -25,9 +25,7 @@ public class ProtocolTests
         ack.BriefList.Add(new ProGuildBriefInfo { GuildId = "g2", GuildName = "", GuildMemberMax = -1 });
         ack.DetailInfo = new ProGuildDetailInfo { GuildId = "g7", Name = "Cloud", Level = 5, Exp = 350, MemberCount = 2,
             MemberMax = 25, TotalFightPower = 99000, TotalGIToken = 40, Notice = "Fight at nine" };
-        var member = new ProGuildMemberInfo();
-        Extensible.AppendValue(member, 1, "Wang");
-        ack.DetailInfo.MemberList.Add(member);
+        ack.DetailInfo.MemberList.Add(new ProGuildMemberInfo { Name = "Wang", Title = 3 });
         ack.DetailInfo.MemberList.Add(new ProGuildMemberInfo());
 
         var back = RoundTrip(ack);
@@ -45,9 +43,8 @@ public class ProtocolTests
         Assert.Equal(("g7", "Cloud", 5, 350, 2, 25, 99000, 40, "Fight at nine"),
             (d.GuildId, d.Name, d.Level, d.Exp, d.MemberCount, d.MemberMax, d.TotalFightPower, d.TotalGIToken, d.Notice));
         Assert.Equal(2, d.MemberList.Count);
-        // A member's fields are not declared here; they travel in its extension object.
-        Assert.Equal("Wang", Extensible.GetValue<string>(d.MemberList[0], 1));
-        Assert.False(Extensible.TryGetValue(d.MemberList[1], 1, out string _));
+        Assert.Equal(("Wang", 3), (d.MemberList[0].Name, d.MemberList[0].Title));
+        Assert.Null(d.MemberList[1].Name);
     }
 
     [Fact]

@@ -120,13 +120,13 @@ public class GuildBattleChooseItemUIController : UIControllerBase
         // Every button group starts hidden, and each branch below turns on only what applies. A
         // reused card would otherwise keep buttons from its previous state.
         HideBattleStats();
-        if(proGuildInstanceInfo == null || proGuildInstanceInfo.Status == (int)eGuildStatus.GuildStatus_Lock || proGuildInstanceInfo.Status == (int)eGuildStatus.GuildStatus_Unlock)
+        if(proGuildInstanceInfo == null || proGuildInstanceInfo.Status == (int)GuildInstanceStatus.GuildInstanceStatus_Lock || proGuildInstanceInfo.Status == (int)GuildInstanceStatus.GuildInstanceStatus_Close)
         {
             Image.atlas = _spriteDict[instanceInfo.Value.LockPicturePath].atlas;
             Image.spriteName = _spriteDict[instanceInfo.Value.LockPicturePath].spriteName;
             // Only the president and vice president get the unlock button. Other members see the
             // enter button without a progress bar.
-            if (GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.President || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.VicePresident)
+            if (GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_CEO || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_VP)
             {
                 UnlockBattleUIButton.gameObject.SetActive(true);
             }
@@ -138,7 +138,7 @@ public class GuildBattleChooseItemUIController : UIControllerBase
 
             // The guild-level requirement is shown only while the dungeon is still locked, or when
             // no instance info exists.
-            if (proGuildInstanceInfo != null && proGuildInstanceInfo.Status == (int)eGuildStatus.GuildStatus_Unlock)
+            if (proGuildInstanceInfo != null && proGuildInstanceInfo.Status == (int)GuildInstanceStatus.GuildInstanceStatus_Close)
             {
                 UnLockMessage.gameObject.SetActive(false);
             }
@@ -163,7 +163,7 @@ public class GuildBattleChooseItemUIController : UIControllerBase
             {
                 ResetBattle_GoToUIButton.gameObject.SetActive(true);
                 
-                if(GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.President || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.VicePresident)
+                if(GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_CEO || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_VP)
                 {
                     // The reset group is toggled through the reset button's parent, the same
                     // object HideBattleStats hides.

@@ -178,7 +178,7 @@ public class GuildDetailInfoUIController : UIControllerBase
 
         // Only CEO and VicePresident can edit the announcement or dismiss. Everyone else gets
         // resign instead, so exactly one of dismiss and resign is shown.
-        var isExcutive = GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.CEO || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.VicePresident;
+        var isExcutive = GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_CEO || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_VP;
         GuildAnnouncementButton.gameObject.SetActive(isExcutive);
         GuildDismissButton.gameObject.SetActive(isExcutive);
         GuildResignButton.gameObject.SetActive(!isExcutive);

@@ -27,7 +27,7 @@ public class GuildLogItemUIController : UIControllerBase {
         GuildEvent eventType = (GuildEvent)item.EventType;
         switch (eventType)
         {
-            case GuildEvent.NewMemberJoin:
+            case GuildEvent.GuildEvent_AddMember:
                 
                 break;
 

@@ -108,11 +108,11 @@ public class GuildPveBattleChooseUIController : UIControllerBase
                 mGuildInfo.InstanceId = data.Value.InstanceId;
                 if (GameClient.instance.playerContext.GuildCtx.proGuildDetailInfo.Level >= data.Value.ConfPveInstanceInfo.UnlockInstanceGuildLevel)
                 {
-                    mGuildInfo.Status = (int)EPveInstanceStatus.EPVE_INSTANCE_STATE_UNLOCKED;
+                    mGuildInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Close;
                 }
                 else
                 {
-                    mGuildInfo.Status = (int)EPveInstanceStatus.EPVE_INSTANCE_STATE_LOCKED;
+                    mGuildInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Lock;
                 }
                 ProGuildInstanceLevelInfo levelInfo = new ProGuildInstanceLevelInfo();
                 levelInfo.LevelId = 1011;

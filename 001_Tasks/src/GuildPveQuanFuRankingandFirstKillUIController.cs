@@ -189,7 +189,7 @@ public class GuildPveQuanFuRankingandFirstKillUIController : UIControllerBase
         string spriteName = null;
         string spritePath = null;
         bool isNotGainedPurple = false;
-        PlayerContext.GetDetailFromItemIdAndType(Quaterex.ProjectM.Config.ItemType.ITEM_TYPE_HERO, firstKillerCardID, out spriteName, out spritePath, ref isNotGainedPurple);
+        PlayerContext.GetDetailFromItemIdAndType(Quaterex.ProjectM.Config.ItemType.ItemType_Card, firstKillerCardID, out spriteName, out spritePath, ref isNotGainedPurple);
         // The portrait changes only when the sprite name is in the dictionary. Otherwise the
         // previous sprite stays.
         if (_spriteDict.ContainsKey(spriteName))
