@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Quaterex.ProjectM.ClientLogicData;
+using Quaterex.ProjectM.LogicData;
 using Quaterex.ProjectM.Protocol;
 
 namespace Quaterex.ProjectM.Core
@@ -12,6 +15,39 @@ namespace Quaterex.ProjectM.Core
         public event Action<YungongJuqiSelectContentAck> EventOnYungongJuqiSelectContentAck;
         public event Action<YungongJuqiContentRefreshAck> EventOnYungongJuqiContentRefreshAck;
         public event Action<YungongJuqiActiveCountPurchaseAck> EventOnYungongJuqiActiveCountPurchaseAck;
+
+        public GuildContext GuildCtx = new GuildContext();
+
+        private Dictionary<int, ClientPveInstanceInfo> m_clientInstanceDict;
+
+        /// <summary>
+        /// Every dungeon of the config by instance id, in the order of the table; built on first read.
+        /// </summary>
+        public Dictionary<int, ClientPveInstanceInfo> clientInstanceDict
+        {
+            get
+            {
+                if (m_clientInstanceDict == null)
+                {
+                    var dict = new Dictionary<int, ClientPveInstanceInfo>();
+                    foreach (var conf in LogicDataHelper.ConfigDataLoader.GetAllPveInstanceInfo())
+                        dict.Add(conf.InstanceId, new ClientPveInstanceInfo(conf));
+                    m_clientInstanceDict = dict;
+                }
+                return m_clientInstanceDict;
+            }
+        }
+
+        /// <summary>
+        /// The guild's record of the dungeon from the last GuildInstanceInfoAck; null if it has none.
+        /// </summary>
+        public ProGuildInstanceInfo GetGuildInstanceInfoForInstanceID(int instanceId)
+        {
+            foreach (var info in GuildCtx.guildInstanceInfoList)
+                if (info.InstanceId == instanceId)
+                    return info;
+            return null;
+        }
 
         public void OnYungongJuqiSelectContentReq(int index)
         {
@@ -40,6 +76,9 @@ namespace Quaterex.ProjectM.Core
                     break;
                 case YungongJuqiActiveCountPurchaseAck ack:
                     EventOnYungongJuqiActiveCountPurchaseAck?.Invoke(ack);
+                    break;
+                case GuildInstanceInfoAck ack:
+                    GuildCtx.guildInstanceInfoList = ack.Chapters;
                     break;
             }
         }
