@@ -46,6 +46,7 @@ public class ClientGuildTests
         ack.Chapters.AddRange(chapters);
         player.OnMessage(ack);
     }
+
     static T Open<T>(string prefab) where T : Component
     {
         return ((GameObject)Object.Instantiate(Resources.Load(prefab))).GetComponent<T>();
@@ -183,10 +184,13 @@ public class ClientGuildTests
         Assert.Equal(rows, Rows(screen.MemberInfoUIPrefab));
         Assert.False(screen.GuildDismissButton.gameObject.activeSelf);
         Assert.True(screen.GuildResignButton.gameObject.activeSelf);
-        var resigned = 0;
-        screen.EventOnGuildResignButtonClick += () => resigned++;
+        // A reused row was cleared when it went back to the pool: one click, one report.
+        var reports = 0;
+        screen.EventOnGuildMemberInfoUIButtonClick += row => reports++;
+        screen.EventOnGuildResignButtonClick += () => reports += 10;
+        rows[0].DetailInfoButton.gameObject.SendMessage("OnClick");
         screen.GuildResignButton.gameObject.SendMessage("OnClick");
-        Assert.Equal(1, resigned);
+        Assert.Equal(11, reports);
 
         var joined = new ProGuildEventInfo { EventType = (int)GuildEvent.GuildEvent_AddMember,
             Time = new System.DateTime(2026, 12, 14, 21, 5, 0).Ticks, OperatorTitle = 3, OperatorName = "Zhao" };
