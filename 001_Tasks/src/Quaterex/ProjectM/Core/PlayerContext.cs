@@ -65,6 +65,25 @@ namespace Quaterex.ProjectM.Core
             GameClient.instance.Send(new YungongJuqiActiveCountPurchaseReq());
         }
 
+        internal void OnMessage(object msg)
+        {
+            switch (msg)
+            {
+                case YungongJuqiSelectContentAck ack:
+                    EventOnYungongJuqiSelectContentAck?.Invoke(ack);
+                    break;
+                case YungongJuqiContentRefreshAck ack:
+                    EventOnYungongJuqiContentRefreshAck?.Invoke(ack);
+                    break;
+                case YungongJuqiActiveCountPurchaseAck ack:
+                    EventOnYungongJuqiActiveCountPurchaseAck?.Invoke(ack);
+                    break;
+                case GuildInstanceInfoAck ack:
+                    GuildCtx.guildInstanceInfoList = ack.Chapters;
+                    break;
+            }
+        }
+
         /// <summary>
         /// Functions whose entry shows the "new" badge, and functions the client keeps hidden,
         /// filled from the player's state.
@@ -157,25 +176,6 @@ namespace Quaterex.ProjectM.Core
             }
             isPuzzle = type == ItemType.ItemType_CardFragment || type == ItemType.ItemType_EquipFragment || type == ItemType.ItemType_KongfuFragment;
             return true;
-        }
-
-        internal void OnMessage(object msg)
-        {
-            switch (msg)
-            {
-                case YungongJuqiSelectContentAck ack:
-                    EventOnYungongJuqiSelectContentAck?.Invoke(ack);
-                    break;
-                case YungongJuqiContentRefreshAck ack:
-                    EventOnYungongJuqiContentRefreshAck?.Invoke(ack);
-                    break;
-                case YungongJuqiActiveCountPurchaseAck ack:
-                    EventOnYungongJuqiActiveCountPurchaseAck?.Invoke(ack);
-                    break;
-                case GuildInstanceInfoAck ack:
-                    GuildCtx.guildInstanceInfoList = ack.Chapters;
-                    break;
-            }
         }
     }
 }
