@@ -170,6 +170,10 @@ public class ClientGuildTests
             rows.Select(r => string.Join(" ", r.NameLabel.text, r.LevelLabel.text, r.TitleLabel.text, r.FightPowerLabel.text, r.HeadSprite.spriteName)));
         Assert.True(screen.GuildDismissButton.gameObject.activeSelf && screen.GuildAnnouncementButton.gameObject.activeSelf);
         Assert.False(screen.GuildResignButton.gameObject.activeSelf);
+        var dismissed = 0;
+        screen.EventOnGuildDismissButtonClick += () => dismissed++;
+        screen.GuildDismissButton.gameObject.SendMessage("OnClick");
+        Assert.Equal(1, dismissed);
 
         // The owner opens the detail of the row clicked.
         screen.EventOnGuildMemberInfoUIButtonClick += row => screen.ShowMemberInfo(row.mProGuildMemberInfo, Sprites());
