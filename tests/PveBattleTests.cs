@@ -6,7 +6,7 @@ using Quaterex.ProjectM.Config;
 using Quaterex.ProjectM.LogicData;
 using Xunit;
 
-// Guild dungeon level 1 (ConfigData): wave 1 of three monsters, then the boss wave (boss, healer, archer).
+// Guild dungeon level 2013 (ConfigData): wave 1 of three monsters, then the boss wave (boss, healer, archer).
 public class PveBattleTests
 {
     internal class Recorder : IPveBattleListener
@@ -39,7 +39,7 @@ public class PveBattleTests
         public void OnRandomBallDisappear() { Events.Add("ball gone"); }
     }
 
-    static ConfPveLevelInfo Level { get { return LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(1); } }
+    static ConfPveLevelInfo Level { get { return LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(2013); } }
 
     internal static (GuildPveBattleSimCtx, GuildPveBattle, Recorder) NewBattle(string saved, int cardCount, int seed)
     {
@@ -48,7 +48,7 @@ public class PveBattleTests
         var team = BattleTests.Team(101);
         team.CardInfoList.RemoveRange(cardCount, team.CardInfoList.Count - cardCount);
         var recorder = new Recorder();
-        var battle = new GuildPveBattle(1, 50, seed, (int)Level.MonsterLevel, ctx, recorder, 1, team);
+        var battle = new GuildPveBattle(1, 50, seed, (int)Level.MonsterLevel, ctx, recorder, Level.PrimaryKey, team);
         recorder.Battle = battle;
         return (ctx, battle, recorder);
     }
@@ -105,7 +105,7 @@ public class PveBattleTests
         battle.Run();
         Assert.Equal(0, ctx.WinTeam);
         var rolled = new List<KeyValuePair<ItemType, int>>();
-        PveBattleDropItemManager.GetPveBattleDropItemWithOutBattleSimulate(7, 1, 0, rolled);
+        PveBattleDropItemManager.GetPveBattleDropItemWithOutBattleSimulate(7, Level.PrimaryKey, 0, rolled);
         Assert.Equal(rolled.OrderBy(i => i.ToString()), ctx.DropItemList.OrderBy(i => i.ToString()));
         // Each drop was reported on its monster's death, a boss drop on the boss.
         Assert.Equal(ctx.DropItemList.Count, recorder.Drops.Select(d => d.actor.MonsterWaveId).Distinct().Count());

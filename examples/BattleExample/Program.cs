@@ -7,7 +7,7 @@ using Quaterex.ProjectM.BattleSimulater.SceneDataNs;
 using Quaterex.ProjectM.LogicData;
 using Quaterex.ProjectM.LogicData.LogicSceneActorNs;
 
-// Runs one PvP auto battle, then the guild dungeon level 1 in two runs, on the shipped data:
+// Runs one PvP auto battle, then the guild dungeon level 2013 in two runs, on the shipped data:
 // dotnet run --project examples/BattleExample -- <seed>
 int seed = args.Length > 0 ? int.Parse(args[0]) : 1;
 string dataDir = Path.Combine(AppContext.BaseDirectory, "ConfigData");
@@ -36,8 +36,8 @@ foreach (var actor in FightActorSceneInfo.CaptureField(battle))
     Console.WriteLine("  " + actor);
 }
 
-// Guild dungeon level 1: three cards start it fresh; the full team resumes where they stopped.
-var level = LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(1);
+// Guild dungeon level 2013 (Chief's Hall): three cards start it fresh; the full team resumes where they stopped.
+var level = LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(2013);
 string saved = "";
 foreach (int cardCount in new[] { 3, 5 })
 {
