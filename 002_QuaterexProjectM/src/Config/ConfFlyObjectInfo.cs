@@ -30,7 +30,9 @@ namespace Quaterex.ProjectM.Config
             set { _CollisionRadius = value; }
         }
         private IExtension extensionObject;
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-			=> Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
     }
 }

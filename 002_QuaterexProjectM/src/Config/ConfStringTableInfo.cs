@@ -23,7 +23,9 @@ namespace Quaterex.ProjectM.Config
             set { _Value = value; }
         }
         private IExtension extensionObject;
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-			=> Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
     }
 }
