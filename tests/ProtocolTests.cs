@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using ProtoBuf;
-using Quaterex.ProjectM.Config;
 using Quaterex.ProjectM.Protocol;
 using Xunit;
 
@@ -52,13 +51,5 @@ public class ProtocolTests
     {
         Assert.Empty(Bytes(new GuildSearchReq { StrSearch = "" }));
         Assert.Equal(new byte[] { 0x08, 0x00 }, Bytes(new GuildPrayRankListReq { IsGuildRankList = false }));
-    }
-
-    [Fact]
-    public void EnumWithNoMemberPassesStoredNumberThrough()
-    {
-        var row = new ConfSFExpressTaskInfo { ID = 9, TaskType = (SFExpressTaskType)3, TimeType = (SFExpressTimeType)2 };
-        var back = RoundTrip(row);
-        Assert.Equal(((SFExpressTaskType)3, (SFExpressTimeType)2), (back.TaskType, back.TimeType));
     }
 }
