@@ -16,7 +16,6 @@ public class AutoBindAttribute : Attribute
 
     public enum BindRange
     {
-        InPrefab,
         InProject,
     }
 
@@ -26,28 +25,13 @@ public class AutoBindAttribute : Attribute
 
     public AutoBindAttribute(string path)
     {
-        Path = path;
     }
 
     public AutoBindAttribute(string path, BindRange range)
     {
-        Path = path;
-        Range = range;
     }
 
     public AutoBindAttribute(string path, InitState initState, bool optional)
     {
-        Path = path;
-        State = initState;
-        Optional = optional;
     }
-
-    /// <summary>Child name or path, or asset path; null binds the child named like the field.</summary>
-    public string Path { get; private set; }
-
-    public BindRange Range { get; private set; }
-
-    public InitState State { get; private set; }
-
-    public bool Optional { get; private set; }
 }
