@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Quaterex.ProjectM.Core;
 using Quaterex.ProjectM.Protocol;
-using UnityEngine;
 
 /// <summary>
 /// Detail panel of one guild member, opened from a member row.
@@ -19,12 +18,8 @@ public class GuildMemberDetailInfoUIController : UIControllerBase
     [AutoBind]
     public UILabel FightPowerLabel;
 
-    [HideInInspector]
-    public ProGuildMemberInfo mProGuildMemberInfo;
-
     internal void SetGuildMemberDetailInfo(ProGuildMemberInfo memberInfo, Dictionary<string, SpriteInfo> spriteDict)
     {
-        mProGuildMemberInfo = memberInfo;
         GuildMemberView.Fill(memberInfo, spriteDict, HeadSprite, NameLabel, LevelLabel, TitleLabel, FightPowerLabel);
     }
 }

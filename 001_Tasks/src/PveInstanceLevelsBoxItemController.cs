@@ -18,7 +18,6 @@ public class PveInstanceLevelsBoxItemController : UIControllerBase
     public UILabel ProgressLabel;
 
     public int BoxProgressValue { get; private set; }
-    public int BoxState { get; private set; }
     public int BoxItemId { get; private set; }
 
     private Action<PveInstanceLevelsBoxItemController> _onBoxItemClick;
@@ -41,7 +40,6 @@ public class PveInstanceLevelsBoxItemController : UIControllerBase
 
     internal void SetBoxState(int state)
     {
-        BoxState = state;
         BoxClose.SetActive(state != 2);
         BoxOpened.SetActive(state == 2);
     }

@@ -10,11 +10,9 @@ namespace Quaterex.ProjectM.Core
     /// </summary>
     public class NetworkTransactionTask
     {
-        // The tasks pass (0, true, null) for the second, fourth and fifth arguments; nothing in the
-        // client reads them, so they have no effect here.
+        // Only the timeout is used: nothing in the client reads the other arguments.
         public NetworkTransactionTask(string name, int flags, float timeout, bool blockUI, object userData)
         {
-            Name = name;
             m_timeout = timeout;
         }
 
@@ -56,8 +54,6 @@ namespace Quaterex.ProjectM.Core
         protected virtual void UnregisterNetworkEvent() { }
 
         protected virtual void StartNetWorking() { }
-
-        public string Name { get; private set; }
 
         public bool IsRunning { get; private set; }
 
