@@ -1,25 +1,12 @@
-using Quaterex.ProjectM.Config;
-using Quaterex.ProjectM.LogicData;
-
 namespace Quaterex.ProjectM.ClientLogicData
 {
     /// <summary>
-    /// Fragments of a kongfu, with the kongfu's config row.
+    /// Fragments of a kongfu: they show the kongfu's config row.
     /// </summary>
-    public class ClientKongfuFragmentInfo
+    public class ClientKongfuFragmentInfo : ClientKongfuInfo
     {
-        public ClientKongfuFragmentInfo(int kongfuId)
+        public ClientKongfuFragmentInfo(int kongfuId) : base(kongfuId)
         {
-            KongfuId = kongfuId;
-            ConfKongfuInfo = LogicDataHelper.ConfigDataLoader.GetKongfuInfo(kongfuId);
-            if (ConfKongfuInfo == null)
-            {
-                throw new InvalidConfIdException("ConfKongfuInfo", kongfuId);
-            }
         }
-
-        public int KongfuId { get; private set; }
-
-        public ConfKongfuInfo ConfKongfuInfo { get; private set; }
     }
 }
