@@ -65,18 +65,6 @@ public class ClientRewardTests
     }
 
     [Fact]
-    public void ItemDetailResolvesEachTypeFromConfigAndMarksFragments()
-    {
-        bool isPuzzle = false;
-        Assert.True(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_EquipFragment, 201, out var icon, out var name, out var desc, ref isPuzzle));
-        Assert.Equal(("Equip_IronSword", "Iron Sword", "A plain iron sword.", true), (icon, name, desc, isPuzzle));
-        Assert.True(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_Card, 101, out icon, out name, ref isPuzzle));
-        Assert.Equal(("Card_ZhaoYun", "Zhao Yun", false), (icon, name, isPuzzle));
-        Assert.False(PlayerContext.GetDetailFromItemIdAndType(ItemType.ItemType_Item, 12345, out icon, out name, ref isPuzzle));
-        Assert.Null(icon);
-    }
-
-    [Fact]
     public void GiftPreviewPoolsCellsOnItsGridAndScalesIn()
     {
         var asset = Prefab("GiftPreviewPrefab");

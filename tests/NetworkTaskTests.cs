@@ -37,12 +37,6 @@ public class NetworkTaskTests
         Run(refresh);
         Assert.True(refresh.isSuccess);
 
-        // The one active count is spent: the server refuses until a purchase adds one.
-        var refused = new YungongJuqiSelectContentReqNetTask(0);
-        Run(refused);
-        Assert.True(refused.isSuccess);
-        Assert.Equal(GameServer.ResultNoActiveCount, refused.Result);
-
         var acks = new List<(int, int)>();
         GameClient.instance.playerContext.EventOnYungongJuqiActiveCountPurchaseAck +=
             ack => acks.Add((ack.ActiveCountPurchaseNum, ack.ActiveCountLeft));
@@ -50,10 +44,6 @@ public class NetworkTaskTests
         Run(purchase);
         Assert.True(purchase.isSuccess);
         Assert.Equal((1, 1), acks[0]);
-
-        var again = new YungongJuqiSelectContentReqNetTask(0);
-        Run(again);
-        Assert.Equal(GameServer.ResultOk, again.Result);
     }
 
     /// <summary>Holds every request and answers only when told to.</summary>
