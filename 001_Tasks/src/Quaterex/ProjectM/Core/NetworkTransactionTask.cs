@@ -18,11 +18,6 @@ namespace Quaterex.ProjectM.Core
 
         public void Start()
         {
-            if (IsRunning)
-                return;
-            IsRunning = true;
-            isSuccess = false;
-            m_elapsed = 0f;
             GameClient.instance.AddTask(this);
             RegisterNetworkEvent();
             StartNetWorking();
@@ -30,9 +25,6 @@ namespace Quaterex.ProjectM.Core
 
         public void Stop()
         {
-            if (!IsRunning)
-                return;
-            IsRunning = false;
             UnregisterNetworkEvent();
             GameClient.instance.RemoveTask(this);
             if (EventOnStop != null)
@@ -43,10 +35,7 @@ namespace Quaterex.ProjectM.Core
         {
             m_elapsed += Time.deltaTime;
             if (m_elapsed >= m_timeout)
-            {
-                isSuccess = false;
                 Stop();
-            }
         }
 
         protected virtual void RegisterNetworkEvent() { }
@@ -54,8 +43,6 @@ namespace Quaterex.ProjectM.Core
         protected virtual void UnregisterNetworkEvent() { }
 
         protected virtual void StartNetWorking() { }
-
-        public bool IsRunning { get; private set; }
 
         public bool isSuccess { get; protected set; }
 
