@@ -10,21 +10,14 @@ namespace Quaterex.ProjectM.Core
     /// </summary>
     public class NetworkTransactionTask
     {
-        // The tasks pass (0, true, null) for the second, fourth and fifth arguments; nothing in the
-        // client reads them, so they have no effect here.
+        // Only the timeout is used: nothing in the client reads the other arguments.
         public NetworkTransactionTask(string name, int flags, float timeout, bool blockUI, object userData)
         {
-            Name = name;
             m_timeout = timeout;
         }
 
         public void Start()
         {
-            if (IsRunning)
-                return;
-            IsRunning = true;
-            isSuccess = false;
-            m_elapsed = 0f;
             GameClient.instance.AddTask(this);
             RegisterNetworkEvent();
             StartNetWorking();
@@ -32,9 +25,6 @@ namespace Quaterex.ProjectM.Core
 
         public void Stop()
         {
-            if (!IsRunning)
-                return;
-            IsRunning = false;
             UnregisterNetworkEvent();
             GameClient.instance.RemoveTask(this);
             if (EventOnStop != null)
@@ -45,10 +35,7 @@ namespace Quaterex.ProjectM.Core
         {
             m_elapsed += Time.deltaTime;
             if (m_elapsed >= m_timeout)
-            {
-                isSuccess = false;
                 Stop();
-            }
         }
 
         protected virtual void RegisterNetworkEvent() { }
@@ -56,10 +43,6 @@ namespace Quaterex.ProjectM.Core
         protected virtual void UnregisterNetworkEvent() { }
 
         protected virtual void StartNetWorking() { }
-
-        public string Name { get; private set; }
-
-        public bool IsRunning { get; private set; }
 
         public bool isSuccess { get; protected set; }
 
