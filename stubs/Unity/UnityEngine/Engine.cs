@@ -172,6 +172,8 @@ namespace UnityEngine
 
         static void FillReferences(Component c)
         {
+            var filling = Scene.Current.filling;
+            filling.Add(c.GetType());
             foreach (var f in SerializedFields(c.GetType()))
             {
                 var type = f.FieldType;
@@ -179,8 +181,9 @@ namespace UnityEngine
                 if (!f.IsPublic && f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
                 if (!typeof(Object).IsAssignableFrom(type) || (Object)f.GetValue(c) != null) continue;
                 if (type != typeof(GameObject) && type != typeof(Transform) && !GameObject.CanCreate(type)) continue;
-                if (HeldAbove(c.transform, type)) continue; // a prefab does not hold itself
                 var child = c.transform.FindChild(f.Name);
+                // A type this chain of filling is filling already would nest without end: it is not created again.
+                if (filling.Contains(type) && (child == null || child.gameObject.FindComponent(type) == null)) continue;
                 if (child == null)
                 {
                     child = new GameObject(f.Name).transform;
@@ -190,14 +193,7 @@ namespace UnityEngine
                 else if (type == typeof(Transform)) f.SetValue(c, child);
                 else f.SetValue(c, child.gameObject.GetComponent(type));
             }
-        }
-
-        static bool HeldAbove(Transform t, Type type)
-        {
-            for (; t != null; t = t.parent)
-                foreach (var c in t.gameObject.m_Components)
-                    if (c.GetType() == type) return true;
-            return false;
+            filling.RemoveAt(filling.Count - 1);
         }
     }
 

@@ -62,6 +62,7 @@ namespace UnityEngine
 
         internal readonly List<GameObject> roots = new List<GameObject>();
         internal readonly List<Object> destroyQueue = new List<Object>();
+        internal readonly List<Type> filling = new List<Type>();
         internal readonly Dictionary<string, GameObject> resources = new Dictionary<string, GameObject>();
         internal float time;
         internal float deltaTime = Engine.DefaultDeltaTime;
