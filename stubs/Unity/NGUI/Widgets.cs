@@ -1,5 +1,5 @@
 // Stand-in for the NGUI plug-in's widgets and controls (UIWidget, UILabel, UISprite, UIAtlas, UIButton, UIInput,
-// UIToggle, UIProgressBar, UISlider, UIScrollBar). Nothing is drawn; each keeps the state the scripts set and read.
+// UIToggle, UIProgressBar, UIScrollBar). Nothing is drawn; each keeps the state the scripts set and read.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -78,10 +78,6 @@ public class UIProgressBar : MonoBehaviour
     public float value { get { return mValue; } set { mValue = value < 0f ? 0f : value > 1f ? 1f : value; } }
 }
 
-public class UISlider : UIProgressBar
-{
-}
-
-public class UIScrollBar : UISlider
+public class UIScrollBar : UIProgressBar
 {
 }

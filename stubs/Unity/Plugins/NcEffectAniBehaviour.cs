@@ -1,27 +1,10 @@
-// Stand-in for the effect plug-in's (FXMaker) NcEffectBehaviour and NcEffectAniBehaviour.
+// Stand-in for the effect plug-in's (FXMaker) NcEffectAniBehaviour.
 using UnityEngine;
 
-public class NcEffectBehaviour : MonoBehaviour
+/// <summary>An effect animation; no effect is drawn here.</summary>
+public class NcEffectAniBehaviour : MonoBehaviour
 {
-}
+    public void ResetAnimation() { }
 
-/// <summary>An effect animation: its time runs while it plays; ResetAnimation rewinds and holds it,
-/// ResumeAnimation plays it on.</summary>
-public class NcEffectAniBehaviour : NcEffectBehaviour
-{
-    float mAnimationTime;
-    bool mPaused;
-
-    public void ResetAnimation()
-    {
-        mAnimationTime = 0f;
-        mPaused = true;
-    }
-
-    public void ResumeAnimation() { mPaused = false; }
-
-    void Update()
-    {
-        if (!mPaused) mAnimationTime += Time.deltaTime;
-    }
+    public void ResumeAnimation() { }
 }

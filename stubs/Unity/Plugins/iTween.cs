@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>A running ValueTo: each frame sends the value, moved linearly from "from" to "to" over "time" seconds,
-/// to the "onupdate" method of "onupdatetarget" (default: the target), then removes itself.</summary>
+/// to the "onupdate" method of "onupdatetarget", then removes itself.</summary>
 public class iTween : MonoBehaviour
 {
     float mFrom;
@@ -17,7 +17,6 @@ public class iTween : MonoBehaviour
     /// <summary>Key/value pairs into a Hashtable.</summary>
     public static Hashtable Hash(params object[] args)
     {
-        if (args.Length % 2 != 0) throw new ArgumentException("iTween.Hash needs an even number of arguments.");
         var table = new Hashtable(args.Length / 2);
         for (int i = 0; i < args.Length; i += 2) table[args[i]] = args[i + 1];
         return table;
@@ -28,16 +27,16 @@ public class iTween : MonoBehaviour
         var tween = target.AddComponent<iTween>();
         tween.mFrom = Convert.ToSingle(args["from"]);
         tween.mTo = Convert.ToSingle(args["to"]);
-        tween.mTime = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+        tween.mTime = Convert.ToSingle(args["time"]);
         tween.mOnUpdate = args["onupdate"] as string;
-        tween.mUpdateTarget = args["onupdatetarget"] as GameObject ?? target;
+        tween.mUpdateTarget = (GameObject)args["onupdatetarget"];
     }
 
     void Update()
     {
         mElapsed += Time.deltaTime;
         float t = mTime > 0f ? Math.Min(1f, mElapsed / mTime) : 1f;
-        if (mOnUpdate != null && mUpdateTarget != null) mUpdateTarget.SendMessage(mOnUpdate, mFrom + (mTo - mFrom) * t);
+        mUpdateTarget.SendMessage(mOnUpdate, mFrom + (mTo - mFrom) * t);
         if (t >= 1f) Destroy(this);
     }
 }

@@ -93,10 +93,6 @@ namespace UnityEngine
                 foreach (var c in go.m_Components) c.m_Destroyed = true;
                 go.m_Destroyed = true;
             }
-            else if (o is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not allowed.");
-            }
             else if (o is Component c)
             {
                 if (c is MonoBehaviour mb) mb.StopAllCoroutines();
@@ -136,15 +132,9 @@ namespace UnityEngine
             if (m == null) return false;
             var ps = m.GetParameters();
             if (ps.Length == 0) Run(m, mb, null);
-            else if (args != null) Run(m, mb, new[] { ConvertArg(args[0], ps[0].ParameterType) });
+            else if (args != null) Run(m, mb, args);
             else return false;
             return true;
-        }
-
-        static object ConvertArg(object value, Type type)
-        {
-            if (value == null || type.IsInstanceOfType(value)) return value;
-            return value is IConvertible ? Convert.ChangeType(value, type) : value;
         }
 
         static object Run(MethodInfo m, object target, object[] args)
@@ -276,8 +266,7 @@ namespace UnityEngine
             }
             if (t.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate) && !(t.Namespace ?? "").StartsWith("System"))
             {
-                result = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes) != null
-                    ? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+                result = Activator.CreateInstance(t, true);
                 CopyFields(v, result, map);
                 return true;
             }

@@ -15,8 +15,6 @@ namespace UnityEngine
         // A loaded asset is not in the scene: its components get no Awake/Start/Update.
         internal bool m_Asset;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

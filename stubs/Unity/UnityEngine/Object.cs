@@ -46,11 +46,6 @@ namespace UnityEngine
             return Cloner.Clone(original, null);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Clone(original, null);
-        }
-
         public override string ToString() { return name; }
     }
 

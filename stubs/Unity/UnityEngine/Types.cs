@@ -26,8 +26,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
-
-        public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
 
     public struct Color
@@ -42,16 +40,12 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-
-        public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }
 
     public static class Time
     {
         /// <summary>Seconds of the current frame, as given to Engine.RunFrame.</summary>
         public static float deltaTime { get { return Scene.Current.deltaTime; } }
-
-        public static float time { get { return Scene.Current.time; } }
     }
 
     public static class Debug
@@ -111,16 +105,13 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No particles are simulated or drawn; it keeps only whether it plays.</summary>
+    /// <summary>No particles are simulated or drawn here.</summary>
     public class ParticleSystem : Component
     {
-        internal bool m_Playing = true;
+        public void Play() { }
 
-        public void Play() { m_Playing = true; }
+        public void Stop() { }
 
-        public void Stop() { m_Playing = false; }
-
-        /// <summary>Removes the live particles: none are simulated here.</summary>
         public void Clear() { }
     }
 
@@ -138,16 +129,9 @@ namespace UnityEngine
     {
     }
 
-    public abstract class PropertyAttribute : Attribute
-    {
-    }
-
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : PropertyAttribute
+    public sealed class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+        public RangeAttribute(float min, float max) { }
     }
 }
