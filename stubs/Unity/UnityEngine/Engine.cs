@@ -93,10 +93,6 @@ namespace UnityEngine
                 foreach (var c in go.m_Components) c.m_Destroyed = true;
                 go.m_Destroyed = true;
             }
-            else if (o is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not allowed.");
-            }
             else if (o is Component c)
             {
                 if (c is MonoBehaviour mb) mb.StopAllCoroutines();
@@ -136,15 +132,9 @@ namespace UnityEngine
             if (m == null) return false;
             var ps = m.GetParameters();
             if (ps.Length == 0) Run(m, mb, null);
-            else if (args != null) Run(m, mb, new[] { ConvertArg(args[0], ps[0].ParameterType) });
+            else if (args != null) Run(m, mb, args);
             else return false;
             return true;
-        }
-
-        static object ConvertArg(object value, Type type)
-        {
-            if (value == null || type.IsInstanceOfType(value)) return value;
-            return value is IConvertible ? Convert.ChangeType(value, type) : value;
         }
 
         static object Run(MethodInfo m, object target, object[] args)
@@ -172,6 +162,8 @@ namespace UnityEngine
 
         static void FillReferences(Component c)
         {
+            var filling = Scene.Current.filling;
+            filling.Add(c.GetType());
             foreach (var f in SerializedFields(c.GetType()))
             {
                 var type = f.FieldType;
@@ -179,8 +171,9 @@ namespace UnityEngine
                 if (!f.IsPublic && f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
                 if (!typeof(Object).IsAssignableFrom(type) || (Object)f.GetValue(c) != null) continue;
                 if (type != typeof(GameObject) && type != typeof(Transform) && !GameObject.CanCreate(type)) continue;
-                if (HeldAbove(c.transform, type)) continue; // a prefab does not hold itself
                 var child = c.transform.FindChild(f.Name);
+                // A type this chain of filling is filling already would nest without end: it is not created again.
+                if (filling.Contains(type) && (child == null || child.gameObject.FindComponent(type) == null)) continue;
                 if (child == null)
                 {
                     child = new GameObject(f.Name).transform;
@@ -190,14 +183,7 @@ namespace UnityEngine
                 else if (type == typeof(Transform)) f.SetValue(c, child);
                 else f.SetValue(c, child.gameObject.GetComponent(type));
             }
-        }
-
-        static bool HeldAbove(Transform t, Type type)
-        {
-            for (; t != null; t = t.parent)
-                foreach (var c in t.gameObject.m_Components)
-                    if (c.GetType() == type) return true;
-            return false;
+            filling.RemoveAt(filling.Count - 1);
         }
     }
 
@@ -280,8 +266,7 @@ namespace UnityEngine
             }
             if (t.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate) && !(t.Namespace ?? "").StartsWith("System"))
             {
-                result = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes) != null
-                    ? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+                result = Activator.CreateInstance(t, true);
                 CopyFields(v, result, map);
                 return true;
             }

@@ -46,11 +46,6 @@ namespace UnityEngine
             return Cloner.Clone(original, null);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Clone(original, null);
-        }
-
         public override string ToString() { return name; }
     }
 
@@ -62,6 +57,7 @@ namespace UnityEngine
 
         internal readonly List<GameObject> roots = new List<GameObject>();
         internal readonly List<Object> destroyQueue = new List<Object>();
+        internal readonly List<Type> filling = new List<Type>();
         internal readonly Dictionary<string, GameObject> resources = new Dictionary<string, GameObject>();
         internal float time;
         internal float deltaTime = Engine.DefaultDeltaTime;
