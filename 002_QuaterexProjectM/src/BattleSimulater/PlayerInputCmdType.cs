@@ -8,7 +8,5 @@ namespace Quaterex.ProjectM.BattleSimulater
         PlayerInputCmdType_CastActiveSkill = 1,
         /// <summary>SrcActor moves to DestGridIndex (exchanging with its occupant) or DestLocation.</summary>
         PlayerInputCmdType_Move2Grid = 2,
-        /// <summary>The random ball is clicked.</summary>
-        PlayerInputCmdType_ClickRandomBall = 3,
     }
 }

@@ -5,18 +5,14 @@ namespace PBCommon
     /// <summary>Ids that tag a protobuf message class with its type on the wire.</summary>
     public enum PBClassType
     {
-        PBClassType_Invalid = 0,
         PBClassType_PlayerInputCmd = 1,
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class ClassTypeIdAttribute : Attribute
     {
-        public PBClassType ClassType { get; private set; }
-
         public ClassTypeIdAttribute(PBClassType classType)
         {
-            ClassType = classType;
         }
     }
 }

@@ -17,13 +17,11 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
         public class FightActorAIBase
         {
             protected FightActor m_ownerFightActor;
-            protected ConfAIInfo m_aiInfo;
             private int m_nextActiveSkillCheckTime;
 
             protected internal FightActorAIBase(FightActor actor, ConfAIInfo aiInfo)
             {
                 m_ownerFightActor = actor;
-                m_aiInfo = aiInfo;
             }
 
             public int CurrTime { get { return m_ownerFightActor.Battle.CurrTime; } }

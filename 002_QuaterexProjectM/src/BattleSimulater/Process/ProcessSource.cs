@@ -27,14 +27,9 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
 
     public class ProcessDataNotFoundException : Exception
     {
-        public string AnimationName { get; private set; }
-        public FightProcessType ProcessType { get; private set; }
-
         public ProcessDataNotFoundException(string message, string animationName, FightProcessType processType)
             : base(string.IsNullOrEmpty(message) ? string.Format("No ProcessData for {0} / {1}", animationName, processType) : message)
         {
-            AnimationName = animationName;
-            ProcessType = processType;
         }
     }
 }

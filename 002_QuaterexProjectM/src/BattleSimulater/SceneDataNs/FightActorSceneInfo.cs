@@ -7,7 +7,6 @@ namespace Quaterex.ProjectM.BattleSimulater.SceneDataNs
     /// <summary>What a view shows of a fighter at one moment.</summary>
     public class FightActorSceneInfo
     {
-        public ushort ActorId;
         public int TeamId;
         public string Name;
         public ProfessionType ProfessionType;
@@ -20,7 +19,7 @@ namespace Quaterex.ProjectM.BattleSimulater.SceneDataNs
         {
             return new FightActorSceneInfo
             {
-                ActorId = actor.ActorId, TeamId = actor.TeamId, Name = actor.Name, ProfessionType = actor.ProfessionType,
+                TeamId = actor.TeamId, Name = actor.Name, ProfessionType = actor.ProfessionType,
                 Location = actor.CurrLocation, CurrHP = actor.CurrHP, MaxHP = actor.MaxHP, State = actor.GetCurrentStateId(),
             };
         }
