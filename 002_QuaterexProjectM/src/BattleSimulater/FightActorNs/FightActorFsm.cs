@@ -50,7 +50,6 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
 
             public void GotoState(StateId stateId)
             {
-                CurrentState.OnExit();
                 CurrentState = m_stateDict[stateId];
                 CurrentState.OnEnter();
             }
@@ -84,7 +83,6 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
             public virtual bool IsCommandable { get { return true; } }
 
             internal virtual void OnEnter() { }
-            internal virtual void OnExit() { }
             internal virtual void OnTick(int deltaMs) { }
 
             public void OnMove2LocationCmd(Vector2D location)
