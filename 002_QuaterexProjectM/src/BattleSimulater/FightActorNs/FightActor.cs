@@ -402,7 +402,7 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
         internal void OnSkillProcessEnd(ActiveSkill skill, ProcessBase process)
         {
             m_processList.Remove(process);
-            if (skill == m_activeSkillCastiing && (process is ProcessFlyObject || !m_processList.Exists(p => p.SrcSkill == skill)))
+            if (skill == m_activeSkillCastiing && !m_processList.Exists(p => p.SrcSkill == skill))
             {
                 m_activeSkillCastiing = null;
                 if (m_fsm.CurrentState.StateId == StateId.CastingSkill)
