@@ -49,6 +49,14 @@ public class ClientLoginTests
         Click(rows[1].ServerItemButton);
         Assert.Same(rows[1], clicked);
         Assert.Same(servers[1], clicked.ServerItem);
+
+        int oldOwner = 0;
+        login.EventOnSeverListCloseButtonClick += () => oldOwner++;
+        login.EventOnTouristLoginButtonClick += () => oldOwner++;
+        login.ClearContext();
+        Click(login.SeverListCloseButton);
+        Click(login.TouristLoginButton);
+        Assert.Equal(0, oldOwner);
     }
 
     [Fact]

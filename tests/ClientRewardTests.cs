@@ -183,6 +183,11 @@ public class PveEventHubTests
         hub.enterButton.gameObject.SendMessage("OnClick");
         hub.mainUIButton.gameObject.SendMessage("OnClick");
         Assert.Equal(new[] { "enter", "main" }, raised);
+
+        hub.ReloadItems();
+        hub.AddJieBiaoItem(false);
+        hub.FinishAddAction();
+        Assert.Equal((true, false), (hub.jieBiaoController.gameObject.activeSelf, hub.SFExpressageController.gameObject.activeSelf));
         Object.Destroy(client.gameObject);
         Engine.RunFrame();
     }

@@ -732,6 +732,8 @@ public class LoginUIController : UIControllerBase
         EventOnBaidu91EventButtonClick = null;
         EventOnUserTermsAgreeButtonClick = null;
         EventOnUserTermsDisagreeButtonClick = null;
+        EventOnSeverListCloseButtonClick = null;
+        EventOnTouristLoginButtonClick = null;
     }
 
     public void ShowBaidu91EventButton(bool _show)

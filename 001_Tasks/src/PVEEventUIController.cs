@@ -114,6 +114,8 @@ public class PVEEventUIController : UIControllerBase
         normalJuXianZhuangController.ClearContext();
         specialJuXianZhuangController.ClearContext();
         moJiaoRuQinController.ClearContext();
+        adventureController.ClearContext();
+        SFExpressageController.ClearContext();
         daoChangController.ClearContext();
         YungongJuqiController.ClearContext();
     }
@@ -151,6 +153,7 @@ public class PVEEventUIController : UIControllerBase
         specialJuXianZhuangController.gameObject.SetActive(false);
         moJiaoRuQinController.gameObject.SetActive(false);
         adventureController.gameObject.SetActive(false);
+        SFExpressageController.gameObject.SetActive(false);
         daoChangController.gameObject.SetActive(false);
         YungongJuqiController.gameObject.SetActive(false);
     }
