@@ -49,7 +49,7 @@ public class ClientJingMaiTests
 
     static Dictionary<string, SpriteInfo> Sprites()
     {
-        return new[] { "Item_StrengthPill", "Card_ZhaoYun", "Equip_IronSword" }
+        return new[] { "Item_StrengthPill", "Card_ZhaoYun", "Equip_IronSword", "ItemType_Zhenqi" }
             .ToDictionary(k => k, k => new SpriteInfo { spriteName = k + "_sprite" });
     }
 
@@ -58,6 +58,7 @@ public class ClientJingMaiTests
     {
         var player = new GameObject("GameClient").AddComponent<GameClient>().playerContext;
         player.itemCountDict[401] = 7;
+        player.Zhenqi = 80;
         // Five Zhao Yun cards: one locked, one in the team, one accompanying it; two can be spent.
         for (ulong i = 1; i <= 5; i++)
             player.cardList.Add(new ProCardInfo { InstanceId = i, CardId = 101, IsLock = i == 2 });
@@ -77,11 +78,12 @@ public class ClientJingMaiTests
         page.SetXueWeiNeedItemList(new List<ProDropItemInfo>
         {
             Need(ItemType.ItemType_Item, 401, 5), Need(ItemType.ItemType_Card, 101, 3), Need(ItemType.ItemType_Equip, 201, 1),
+            Need(ItemType.ItemType_Zhenqi, 0, 100),
         }, Sprites());
-        Assert.Equal(new[] { "7/5", "2/3", "0/1" }, slots.Take(3).Select(s => s.ItemNumLabel.text));
-        Assert.Equal(new[] { "Item_StrengthPill_sprite", "Card_ZhaoYun_sprite", "Equip_IronSword_sprite" }, slots.Take(3).Select(s => s.ItemSprite.spriteName));
+        Assert.Equal(new[] { "7/5", "2/3", "0/1", "80/100" }, slots.Select(s => s.ItemNumLabel.text));
+        Assert.Equal(new[] { "Item_StrengthPill_sprite", "Card_ZhaoYun_sprite", "Equip_IronSword_sprite", "ItemType_Zhenqi_sprite" }, slots.Select(s => s.ItemSprite.spriteName));
         Assert.Equal((ItemType.ItemType_Card, 101), (slots[1].ItemType, slots[1].ItemId));
-        Assert.Equal(new[] { true, true, true, false }, slots.Select(s => s.gameObject.activeSelf));
+        Assert.All(slots, s => Assert.True(s.gameObject.activeSelf));
         page.SetXueWeiNeedItemList(new List<ProDropItemInfo>(), Sprites());
         Assert.DoesNotContain(slots, s => s.gameObject.activeSelf);
 

@@ -22,7 +22,7 @@ public class ClientRewardTests
     static Dictionary<string, SpriteInfo> Sprites()
     {
         var dict = new Dictionary<string, SpriteInfo>();
-        foreach (var key in new[] { "Card_ZhaoYun", "Equip_IronSword", "Kongfu_TigerFist", "Item_StrengthPill" })
+        foreach (var key in new[] { "Card_ZhaoYun", "Equip_IronSword", "Kongfu_TigerFist", "Item_StrengthPill", "ItemType_GameMoney" })
             dict[key] = new SpriteInfo { spriteName = key + "_sprite" };
         return dict;
     }
@@ -46,6 +46,10 @@ public class ClientRewardTests
             (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
         cell.IconSprite.gameObject.SendMessage("OnClick");
 
+        cell.SetDropItem(Drop(ItemType.ItemType_GameMoney, 0, 500), Sprites());
+        Assert.Equal(("ItemType_GameMoney_sprite", "Silver", "500", false),
+            (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
+
         cell.SetFirstRechargeGiftItem(LogicDataHelper.ConfigDataLoader.GetFirstRechargeGiftBox(2), Sprites());
         Assert.Equal(("Item_StrengthPill_sprite", "Strength Pill", "5", false),
             (cell.IconSprite.spriteName, cell.NameLabel.text, cell.NumberValueLabel.text, cell.PuzzleSprite.activeSelf));
@@ -60,7 +64,7 @@ public class ClientRewardTests
         var cell = Open<GetItemUIItemController>("GetItemUIItemPrefab");
         cell.SetDropItem(Drop(ItemType.ItemType_Equip, 999, 2), Sprites());
         Assert.Equal(("999", "2"), (cell.NameLabel.text, cell.NumberValueLabel.text));
-        cell.SetDropItem(Drop(ItemType.ItemType_GameMoney, 1, 50), Sprites(), false);
+        cell.SetDropItem(Drop(ItemType.ItemType_Item, 1, 50), Sprites(), false);
         Assert.Equal(("1", ""), (cell.NameLabel.text, cell.NumberValueLabel.text));
     }
 

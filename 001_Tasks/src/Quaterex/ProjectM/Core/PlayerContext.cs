@@ -157,8 +157,8 @@ namespace Quaterex.ProjectM.Core
 
         /// <summary>
         /// Resolves an item's icon key, name and description from config; a fragment resolves as its
-        /// whole item and sets isPuzzle. False, with nothing resolved, for an unknown id or a type
-        /// without an item row.
+        /// whole item and sets isPuzzle; a currency resolves by its type alone. False, with nothing
+        /// resolved, for an unknown id or a type without an item row.
         /// </summary>
         public static bool GetDetailFromItemIdAndType(ItemType type, int id, out string icon, out string name, out string description, ref bool isPuzzle)
         {
@@ -211,6 +211,17 @@ namespace Quaterex.ProjectM.Core
                     icon = item.Icon;
                     name = item.Name;
                     description = item.Desc;
+                    break;
+                case ItemType.ItemType_GameMoney:
+                case ItemType.ItemType_GoldMoney:
+                case ItemType.ItemType_CardSoul:
+                case ItemType.ItemType_LegacyPoint:
+                case ItemType.ItemType_ArenaCredit:
+                case ItemType.ItemType_GuildContribute:
+                case ItemType.ItemType_Zhenqi:
+                    // A currency has no table: its icon key is the type's name, and its name the string table's entry under it.
+                    icon = type.ToString();
+                    name = loader.GetStringTableInfo(icon, icon).Value;
                     break;
                 default:
                     return false;
