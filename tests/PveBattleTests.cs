@@ -4,6 +4,7 @@ using Quaterex.ProjectM.BattleSimulater;
 using Quaterex.ProjectM.BattleSimulater.FightActorNs;
 using Quaterex.ProjectM.Config;
 using Quaterex.ProjectM.LogicData;
+using Quaterex.ProjectM.LogicData.LogicSceneActorNs;
 using Xunit;
 
 // Guild dungeon level 2013 (ConfigData): wave 1 of three monsters, then the boss wave (boss, healer, archer).
@@ -46,7 +47,7 @@ public class PveBattleTests
         var ctx = new GuildPveBattleSimCtx();
         ctx.InitBattleCtxFromSerializedInfo(saved, Level);
         var team = BattleTests.Team(101);
-        team.CardInfoList.RemoveRange(cardCount, team.CardInfoList.Count - cardCount);
+        team.CardInfoList.RemoveRange(0, team.CardInfoList.Count - cardCount);
         var recorder = new Recorder();
         var battle = new GuildPveBattle(1, 50, seed, (int)Level.MonsterLevel, ctx, recorder, Level.PrimaryKey, team);
         recorder.Battle = battle;
@@ -56,7 +57,7 @@ public class PveBattleTests
     [Fact]
     public void FreshRunStopsInTheBossWaveAndTheResumedRunFinishesIt()
     {
-        // Three cards fall to the boss wave.
+        // The last three cards (shooter, healer, attacker) fall to the boss wave.
         var (first, firstBattle, firstRecorder) = NewBattle("", 3, 1);
         firstBattle.Run();
         Assert.Equal(1, first.WinTeam);
@@ -152,6 +153,20 @@ public class PveBattleTests
         // Its timeout grants a ball of its last colour.
         var (_, lastColor, lastCount) = recorder.Balls[9];
         Assert.Equal(("end", lastColor, lastCount + 1), recorder.Balls[10]);
+    }
+
+    [Fact]
+    public void ShootersShootAHealerStandingInTheirLineBelowTheirShotsHeight()
+    {
+        // Two shooters resume the boss wave; the healer stops in their line, further below them than a shot reaches.
+        var ctx = new GuildPveBattleSimCtx();
+        ctx.InitBattleCtxFromSerializedInfo("2:6280,1094,1560;2:3003,1680,0", Level);
+        var team = BattleTests.Team(101);
+        team.CardInfoList.Clear();
+        team.CardInfoList.AddRange(new[] { 103, 203 }.Select(CardInfoFactory.CreateCardInfo));
+        new GuildPveBattle(7, 50, 3, (int)Level.MonsterLevel, ctx, null, Level.PrimaryKey, team).Run();
+        Assert.Equal(0, ctx.WinTeam);
+        Assert.True(ctx.BattleEndTime < 120000);
     }
 
     [Fact]

@@ -36,13 +36,13 @@ foreach (var actor in FightActorSceneInfo.CaptureField(battle))
     Console.WriteLine("  " + actor);
 }
 
-// Guild dungeon level 2013 (Chief's Hall): three cards start it fresh; the full team resumes where they stopped.
+// Guild dungeon level 2013 (Chief's Hall): the last three cards start it fresh; the full team resumes where they stopped.
 var level = LogicDataHelper.ConfigDataLoader.GetPveLevelInfo(2013);
 string saved = "";
 foreach (int cardCount in new[] { 3, 5 })
 {
     var team = Team(101);
-    team.CardInfoList.RemoveRange(cardCount, team.CardInfoList.Count - cardCount);
+    team.CardInfoList.RemoveRange(0, team.CardInfoList.Count - cardCount);
     var pveCtx = new GuildPveBattleSimCtx();
     pveCtx.InitBattleCtxFromSerializedInfo(saved, level);
     var pve = new GuildPveBattle(2, 50, seed, (int)level.MonsterLevel, pveCtx, null, level.PrimaryKey, team);

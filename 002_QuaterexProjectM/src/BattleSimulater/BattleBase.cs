@@ -522,7 +522,8 @@ namespace Quaterex.ProjectM.BattleSimulater
                       return;
                   }
                   long diffx = elem.CurrLocation.X - center.X;
-                  long diffy = elem.CurrLocation.Y - center.Y;
+                  // A shot hits what stands in the line it flies along, as a shooter takes its targets.
+                  long diffy = elem.GetCurrentLine() == BattleFieldDefine.GetLineIndexByLocationY( center.Y ) ? 0 : elem.CurrLocation.Y - center.Y;
                   //本来是(a + b) * (a + b)和(x + a) * (x + a)再比较大小，这里取最小(a + b)，忽略可能的微小误差来简化运算
                   long actorRadius = Math.Min( radius + elem.CollisionRadius, minDistance );
                   // Squared centre distance is compared against squared reach, in long so the

@@ -290,8 +290,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Skill
             }
             if (conf.ProcessType == FightProcessType.FightProcessType_FlyObject)
             {
-                var flyObject = LogicDataHelper.ConfigDataLoader.GetFlyObjectInfo(conf.FlyObjectId);
-                return flyObject != null && Math.Abs(target.CurrLocation.Y - m_owner.CurrLocation.Y) <= flyObject.CollisionRadius + target.CollisionRadius;
+                return target.GetCurrentLine() == m_owner.GetCurrentLine();
             }
             return true;
         }
