@@ -177,7 +177,7 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 var next = Vector2D.Interpolate(m_owner.CurrLocation, dest, speed, deltaMs);
                 if (ai.NeedShiftOnCollidedWithFriend())
                 {
-                    next = ShiftAroundFriend(next, speed * deltaMs / 1000);
+                    next = ShiftAroundFriend(next);
                 }
                 m_owner.CurrLocation = next;
                 if (next == dest && target == null)
@@ -196,7 +196,12 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 m_fsm.GotoState(next);
             }
 
-            private Vector2D ShiftAroundFriend(Vector2D next, int step)
+            // The side a step into a friend turns to, kept until no friend blocks the way; 0 meanwhile.
+            private int m_shiftSide;
+
+            internal override void OnEnter() { m_shiftSide = 0; }
+
+            private Vector2D ShiftAroundFriend(Vector2D next)
             {
                 foreach (var friend in m_battle.GetTeamActorList(m_owner.TeamId))
                 {
@@ -204,11 +209,16 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                         && Vector2D.Distance(next, friend.CurrLocation) < m_owner.CollisionRadius + friend.CollisionRadius
                         && Vector2D.DistancePow(next, friend.CurrLocation) < Vector2D.DistancePow(m_owner.CurrLocation, friend.CurrLocation))
                     {
-                        int side = next.Y > friend.CurrLocation.Y || (next.Y == friend.CurrLocation.Y && next.Y <= 0) ? 1 : -1;
-                        int y = Math.Max(Math.Min(m_owner.CurrLocation.Y + side * step, BattleFieldDefine.MaxGridLocationY - 1), -BattleFieldDefine.MaxGridLocationY);
-                        return new Vector2D(m_owner.CurrLocation.X, y);
+                        // The step turns a quarter, away from the friend, so that it goes round it.
+                        var curr = m_owner.CurrLocation;
+                        int dx = next.X - curr.X, dy = next.Y - curr.Y;
+                        long cross = (long)dx * (friend.CurrLocation.Y - curr.Y) - (long)dy * (friend.CurrLocation.X - curr.X);
+                        m_shiftSide = m_shiftSide != 0 ? m_shiftSide : cross < 0 || (cross == 0 && (next.Y <= 0) == (dx > 0)) ? 1 : -1;
+                        int y = Math.Max(Math.Min(curr.Y + m_shiftSide * dx, BattleFieldDefine.MaxGridLocationY - 1), -BattleFieldDefine.MaxGridLocationY);
+                        return new Vector2D(curr.X - m_shiftSide * dy, y);
                     }
                 }
+                m_shiftSide = 0;
                 return next;
             }
         }
