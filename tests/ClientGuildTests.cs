@@ -74,6 +74,11 @@ public class ClientGuildTests
 
         ranking.SetGuildPveInstanceRankingInfo(list.Take(1).ToList());
         Assert.Equal(rows.Take(1), Rows(ranking.GuildPveInstanceRankingItemUIPrefab));
+        // Shown in full again, the reused rows are laid out top down in list order.
+        ranking.SetGuildPveInstanceRankingInfo(list);
+        Engine.RunFrame();
+        Assert.Equal(new[] { "Li", "Wang" }, Rows(ranking.GuildPveInstanceRankingItemUIPrefab)
+            .OrderByDescending(r => r.transform.localPosition.y).Select(r => r.PlayerNameLabel.text));
 
         var closed = 0;
         ranking.EventOnCloseButtonClick += r => closed++;
@@ -115,6 +120,9 @@ public class ClientGuildTests
         inProgress.GoToBattleUIButton.gameObject.SendMessage("OnClick");
         closed.UnlockBattleUIButton.gameObject.SendMessage("OnClick");
         Assert.Equal(new[] { 201, -202 }, chosen);
+        chooser.ClearContext();
+        inProgress.GoToBattleUIButton.gameObject.SendMessage("OnClick");
+        Assert.Equal(2, chosen.Count);
     }
 
     [Fact]
@@ -202,6 +210,17 @@ public class ClientGuildTests
         screen.ShowGuildLog(new List<ProGuildEventInfo> { joined });
         var line = Assert.Single(Rows(screen.GuildLogRoot.GuildLogItemUIPrefab)).GetComponent<UILabel>().text;
         Assert.EndsWith("   GuildEvent_AddMember   3  Zhao", line);
+
+        // After ClearContext, a new owner's clicks reach none of the old handlers.
+        screen.EventOnShopTabItemClick += () => reports++;
+        screen.EventOnGuilPveBattleTableItemClick += () => reports++;
+        screen.EventOnTipsHandinFlagConfirmButtonClick += () => reports++;
+        screen.ClearContext();
+        screen.gameObject.SetActive(true);
+        screen.ShopTabItem.gameObject.SendMessage("OnClick");
+        screen.GuilPveBattleTableItem.gameObject.SendMessage("OnClick");
+        screen.TipsHandinFlagConfirmButton.gameObject.SendMessage("OnClick");
+        Assert.Equal(11, reports);
     }
 
     [Fact]

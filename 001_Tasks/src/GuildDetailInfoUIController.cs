@@ -233,6 +233,9 @@ public class GuildDetailInfoUIController : UIControllerBase
         this.EventOnGuildResignButtonClick = null;
         this.EventOnGuildMemberInfoUIButtonClick = null;
         this.EventOnGuildTabItemClick = null;
+        this.EventOnShopTabItemClick = null;
+        this.EventOnGuilPveBattleTableItemClick = null;
+        this.EventOnTipsHandinFlagConfirmButtonClick = null;
         base.ClearContext();
     }
     internal void HideAndClean()

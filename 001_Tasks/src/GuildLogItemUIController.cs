@@ -37,7 +37,7 @@ public class GuildLogItemUIController : UIControllerBase {
 
         // The DateTime(long) constructor reads Time as .NET ticks, counted in 100 ns units from
         // 0001-01-01.
-        string datetime = new DateTime(item.Time).ToString("yyyy/dd/MM/hh:mm");
+        string datetime = new DateTime(item.Time).ToString("yyyy/MM/dd/HH:mm");
         lable.text = string.Format("{0}   {1}   {2}  {3}", datetime, eventType, item.OperatorTitle, item.OperatorName);
     }
 

@@ -76,6 +76,10 @@ public class GuildPveBattleChooseUIController : UIControllerBase
     public override void ClearContext()
     {
         AutoEventClearContext();
+        EventOnBattleChooseItem_GotoButtonClick = null;
+        EventOnBattleChooseItem_PrizeItemButtonClick = null;
+        EventOnBattleChooseItem_ReseButtonClick = null;
+        EventOnBattleChooseItem_UnlockButtonClick = null;
         base.ClearContext();
     }
 

@@ -75,6 +75,7 @@ public class GuildPveInstanceLevelItemUIController : UIControllerBase
         mIndex = index;
         // Every refresh clears the selection. Call SetSelected afterwards to show it.
         Selected.gameObject.SetActive(false);
+        PropertyLevelArrowEffectUIPrefab.SetActive(false);
         mConfPveLevelInfo = confPveLevelInfo;
 
         Name.text = mConfPveLevelInfo.Name;

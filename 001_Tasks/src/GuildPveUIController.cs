@@ -259,6 +259,7 @@ public class GuildPveUIController : UIControllerBase
         mClientGuildInstanceLevelInfoList = ClientGuildInstanceLevelInfoList;
         GuildPveInstanceLevelItemUIController willSelectProGuildInstanceLevelInfo = null;
         FreeAllItem<GuildPveInstanceLevelItemUIController>();
+        LevelItemUIList.Clear();
         // The template stays hidden. Its parent holds the UIGrid that lays out the clones.
         LevelItemUIPrefab.gameObject.SetActive(false);
         for (int i = 0; i < ClientGuildInstanceLevelInfoList.Count; i++)
@@ -399,8 +400,8 @@ public class GuildPveUIController : UIControllerBase
         {
             int totalLevelCount = mClientGuildInstanceLevelInfoList.Count - 1;
             // This maps the index onto 0..1 across the first to last level. With 5 levels, index 2
-            // gives 2 / 4 = 0.5.
-            float newValue = (float)currentSelectLevelIndex / (float)totalLevelCount;
+            // gives 2 / 4 = 0.5; a single level stays at 0.
+            float newValue = totalLevelCount > 0 ? (float)currentSelectLevelIndex / (float)totalLevelCount : 0f;
             // The tween always runs from 0, so the view is reset first to match the bar's starting
             // point.
             LevelPanel.ResetPosition();

@@ -545,7 +545,8 @@ public class LoginUIController : UIControllerBase
 
     public void ShowUserTermsDialog()
     {
-        // Terms are appended to the text list on every call.
+        // The text list is emptied first, so a second open shows the terms once.
+        UserTermsArea.Clear();
         foreach (var each in UserTerms)
         {
             UserTermsArea.Add(each);

@@ -50,7 +50,7 @@ public class PlayTweenEffect : MonoBehaviour
                 UITweener go = TweenList[i];
                 if(go == null)
                 {
-                    return;
+                    continue;
                 }
                 // Position tweens with a delay keep their current position; every other tween
                 // snaps to its start state (factor 0).
@@ -93,7 +93,7 @@ public class PlayTweenEffect : MonoBehaviour
                 UITweener go = TweenList[i];
                 if (go == null)
                 {
-                    return;
+                    continue;
                 }
                 // Factor 1 puts the tween at its end state, and disabling it keeps it there.
                 go.Sample(1, true);

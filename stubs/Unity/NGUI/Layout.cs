@@ -1,8 +1,10 @@
 // Stand-in for the NGUI plug-in's containers: UIGrid, UIScrollView, UIPanel, UITextList.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
-/// <summary>Lays its active children out in a column, one cell apart, on the update after repositionNow is set.</summary>
+/// <summary>Lays its active children out in a column, one cell apart, in name order (the screens' grids sort
+/// alphabetically, so rows are named 000, 001...), on the update after repositionNow is set.</summary>
 public class UIGrid : MonoBehaviour
 {
     public bool repositionNow;
@@ -12,11 +14,15 @@ public class UIGrid : MonoBehaviour
     {
         if (!repositionNow) return;
         repositionNow = false;
-        int row = 0;
+        var children = new List<Transform>();
         for (int i = 0; i < transform.childCount; i++)
         {
-            var child = transform.GetChild(i);
-            if (!child.gameObject.activeSelf) continue;
+            if (transform.GetChild(i).gameObject.activeSelf) children.Add(transform.GetChild(i));
+        }
+        // A stable sort: rows with the same name keep their order.
+        int row = 0;
+        foreach (var child in children.OrderBy(c => c.name, System.StringComparer.Ordinal))
+        {
             child.localPosition = new Vector3(0f, -row * cellHeight);
             row++;
         }
@@ -63,6 +69,12 @@ public class UITextList : MonoBehaviour
     {
         mParagraphs.Add(text);
         if (textLabel != null) textLabel.text = string.Join("\n", mParagraphs);
+    }
+
+    public void Clear()
+    {
+        mParagraphs.Clear();
+        if (textLabel != null) textLabel.text = string.Empty;
     }
 
     /// <summary>Scroll position, 0 (top) .. 1 (bottom).</summary>
