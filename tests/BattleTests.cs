@@ -69,6 +69,38 @@ public class BattleTests
         Assert.Equal(recorder.Events, againRecorder.Events);
     }
 
+    [Fact]
+    public void PvpHealerHealsItsOneHurtFriendAndABallTestSpendsNothing()
+    {
+        // Team 1 waits in reserve, so nobody fights; the defender alone is hurt once the heal CD is over.
+        var team = new PlayerBattleTeamInfo();
+        team.CardInfoList.AddRange(new[] { 102, 104 }.Select(CardInfoFactory.CreateCardInfo));
+        team.ActorInitGridIndex.AddRange(new[] { new Vector2D(0, 1), new Vector2D(1, 1) });
+        var reserve = Team(201);
+        reserve.ActorInitGridIndex.Clear();
+        var recorder = new Recorder();
+        var battle = new PvpBattle(1, 50, 1, new PvpBattleSimCtx(), recorder, team, reserve);
+        while (battle.CurrTime < 2500)
+        {
+            battle.TickFrame();
+        }
+        var defender = (PvpCardFightActor)battle.GetTeamActorList(0)[0];
+        var healer = battle.GetTeamActorList(0)[1];
+        defender.OnDamage(null, null, 1000, false);
+        Assert.True(healer.AI.OnIdle());
+        for (int i = 0; i < 40; i++)
+        {
+            battle.TickFrame();
+        }
+        Assert.True(defender.CurrHP > defender.MaxHP - 1000);
+
+        // A test of the balls takes none and tells no one.
+        defender.SkillBallCountCurr = 2;
+        Assert.True(battle.DecreaseSkillBall(defender, 2, true));
+        Assert.Equal(2, defender.SkillBallCountCurr);
+        Assert.Empty(recorder.Casters);
+    }
+
     internal class TimelineSource : ProcessSource
     {
         public List<string> Log = new List<string>();
@@ -113,6 +145,15 @@ public class BattleTests
         Assert.Equal("Zhao Dun", Assert.Single(battle.GetActorsInCapsuleOfX(start, 40, 240, 0)).Name);
         Assert.Equal("Tie Shan", Assert.Single(battle.GetActorsInCapsuleOfX(start, 40, -240, 1)).Name);
         Assert.Empty(battle.GetActorsInCapsuleOfX(start, 40, -240, 0));
+    }
+
+    [Fact]
+    public void CentralPointOnTheSourceItselfIsTheVerticalLineThroughIt()
+    {
+        // No enemy stands near x = 120, the defender's column; team 1's defender is at x = -120.
+        var battle = StartedPvp();
+        var defender = battle.GetTeamActorList(0).Single(a => a.Name == "Zhao Dun");
+        Assert.Null(battle.GetNearestActorByCentralPoint(defender, defender.CurrLocation, 480));
     }
 
     [Fact]

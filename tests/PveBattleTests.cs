@@ -176,5 +176,28 @@ public class PveBattleTests
         ctx.InitBattleCtxFromSerializedInfo("1:2147483647,2147483647,2147483647;1:0,0,0", Level);
         Assert.Equal(2, ctx.PveBattleStartWaveId);
         Assert.Equal(new[] { int.MaxValue, int.MaxValue, int.MaxValue }, ctx.StartWaveMonsterHpList);
+
+        // The last wave cleared: the level starts again at its first wave.
+        var cleared = new GuildPveBattleSimCtx();
+        cleared.InitBattleCtxFromSerializedInfo("2:1140,0,0;2:0,0,0", Level);
+        Assert.Equal(1, cleared.PveBattleStartWaveId);
+        Assert.Equal(new[] { int.MaxValue, int.MaxValue, int.MaxValue }, cleared.StartWaveMonsterHpList);
+    }
+
+    [Fact]
+    public void ABallWithNoCardOnTheFieldToColourItDisappearsAndGrantsNothing()
+    {
+        // A team with no start grids waits in reserve while the boss wave runs to the time limit.
+        var ctx = new GuildPveBattleSimCtx();
+        ctx.InitBattleCtxFromSerializedInfo("2:3003,1680,0;2:3003,1680,0", Level);
+        var team = BattleTests.Team(101);
+        team.ActorInitGridIndex.Clear();
+        var recorder = new Recorder();
+        var battle = new GuildPveBattle(1, 50, 3, (int)Level.MonsterLevel, ctx, recorder, Level.PrimaryKey, team);
+        recorder.Battle = battle;
+        battle.Run();
+        Assert.Equal(1, ctx.WinTeam);
+        Assert.Equal(new[] { "ball start", "ball gone" }, recorder.Events.Where(e => e.StartsWith("ball")).Take(2));
+        Assert.DoesNotContain(recorder.Events, e => e.StartsWith("ball end"));
     }
 }

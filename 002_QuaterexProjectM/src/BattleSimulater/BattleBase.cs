@@ -650,6 +650,12 @@ namespace Quaterex.ProjectM.BattleSimulater
 		public FightActor GetNearestActorByCentralPoint( FightActor sourceActor, Vector2D center, int radius )
 		{
 			Vector2D sourceLocation = sourceActor.CurrLocation; 
+			// A source standing on center gives no line; it is read as the vertical line through
+			// center, as GetVertocalCrossPoint reads it.
+			if( sourceLocation.X == center.X && sourceLocation.Y == center.Y )
+			{
+				sourceLocation.Y = center.Y - 1;
+			}
 			int destTeam = sourceActor.TeamId == 0 ? 1: 0;
 			int aNumber, bNumber, cNumber;
 			aNumber = sourceLocation.Y - center.Y;
@@ -665,8 +671,7 @@ namespace Quaterex.ProjectM.BattleSimulater
 				}
 				HighPrecisionVector2D location = new HighPrecisionVector2D() {X = elem.CurrLocation.X, Y = elem.CurrLocation.Y };
 				// Squared distance from the actor to the line a*x + b*y + c = 0 that runs through
-				// source and center, computed as (a*x + b*y + c)^2 / (a^2 + b^2). When source and
-				// center coincide, a and b are both zero and this divides by zero.
+				// source and center, computed as (a*x + b*y + c)^2 / (a^2 + b^2).
 				long distencePlusTwo = ( aNumber * location.X + bNumber * location.Y + cNumber ) * ( aNumber * location.X + bNumber * location.Y + cNumber ) / ( aNumber * aNumber + bNumber * bNumber );
 				// Skips actors whose select circle never reaches the line. Both sides are squared
 				// and compared as longs.

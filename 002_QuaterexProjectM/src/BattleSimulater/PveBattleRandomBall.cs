@@ -72,13 +72,22 @@ namespace Quaterex.ProjectM.BattleSimulater
 
         /// <summary>
         /// This throws when the index is -1. Callers read it only after a change that returned
-        /// true, or when the orb ends.
+        /// true, or when an orb that HasColor ends.
         /// </summary>
         public ProfessionType CurrBallColor
         {
             get
             {
                 return ColorList[m_currBallColorIndex];
+            }
+        }
+
+        /// <summary>False once a colour change found team 0 empty (index -1).</summary>
+        public bool HasColor
+        {
+            get
+            {
+                return m_currBallColorIndex != -1;
             }
         }
 
@@ -246,7 +255,7 @@ namespace Quaterex.ProjectM.BattleSimulater
 
         /// <summary>
         /// The default of false means the orb was clicked or timed out, and it grants a skill ball.
-        /// Passing true only makes the orb disappear.
+        /// Passing true only makes the orb disappear, as does an orb that has no colour.
         /// </summary>
         public virtual void OnRandomBallEnd(bool isDisappear = false)
         {
@@ -259,7 +268,7 @@ namespace Quaterex.ProjectM.BattleSimulater
                     + RandomBallTimespanMin;
  
             //随机球的消失情况分为主动点击和倒计时结束
-            if (isDisappear == false)
+            if (isDisappear == false && m_currRandomBall.HasColor)
             {
                 bool addSkillBallFlag = m_battle.AddRandomSkillBall(m_currRandomBall.CurrBallColor);
                 try

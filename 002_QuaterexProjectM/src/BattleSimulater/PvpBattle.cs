@@ -626,6 +626,11 @@ namespace Quaterex.ProjectM.BattleSimulater
             var pvpActor = actor as PvpCardFightActor;
             if (pvpActor.SkillBallCountCurr >= cost)
             {
+                // A test only checks that the balls are there.
+                if (isTest)
+                {
+                    return true;
+                }
 				pvpActor.SkillBallCountCurr -= cost;
                 try
                 {

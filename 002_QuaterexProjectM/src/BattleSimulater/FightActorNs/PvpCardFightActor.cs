@@ -766,8 +766,7 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 {
                     return true;
                 }
-                // The count must be above 1 to heal, so a single possible target is not enough.
-                if (PvpOwnerFightActor.m_normalAttackSkill != null && PvpOwnerFightActor.m_normalAttackSkill.TargetCtxx.GetPossibleTargets().Count > 1)
+                if (PvpOwnerFightActor.m_normalAttackSkill != null && PvpOwnerFightActor.m_normalAttackSkill.TargetCtxx.GetPossibleTargets().Count > 0)
                 {
                     //有受伤的盟友就给他回血
                     if (PvpOwnerFightActor.m_lastNormalActiveSkillCastTime + PvpOwnerFightActor.CalcNormalHealCD() <= CurrTime)
