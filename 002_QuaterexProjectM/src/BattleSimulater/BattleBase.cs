@@ -210,7 +210,7 @@ namespace Quaterex.ProjectM.BattleSimulater
 
         protected virtual void OnBattleEnd()
         {
-            if( m_listener != null && m_listener != null )
+            if( m_listener != null )
             {
                 try
                 {
@@ -528,9 +528,9 @@ namespace Quaterex.ProjectM.BattleSimulater
                   long actorRadius = Math.Min( radius + elem.CollisionRadius, minDistance );
                   // Squared centre distance is compared against squared reach, in long so the
                   // squares don't overflow.
-                  long pointDistance = diffx * diffx + diffy * diffy;
-                  long comaRadius = actorRadius * actorRadius;
-                  if( pointDistance <= comaRadius )
+                  long distanceSquared = diffx * diffx + diffy * diffy;
+                  long actorRadiusSquared = actorRadius * actorRadius;
+                  if( distanceSquared <= actorRadiusSquared )
                   {
                       actor = elem;
                       minDistance = ( int )actorRadius;
@@ -560,9 +560,9 @@ namespace Quaterex.ProjectM.BattleSimulater
                   long diffy = elem.CurrLocation.Y - center.Y;
                   //本来是(a + b) * (a + b)和(x + a) * (x + a)再比较大小，这里取最小(a + b)，忽略可能的微小误差来简化运算
                   long actorRadius = Math.Min( radius + elem.CollisionRadius, minDistance );
-                  long pointDistance = diffx * diffx + diffy * diffy;
-                  long comaRadius = actorRadius * actorRadius;
-                  if( pointDistance <= comaRadius )
+                  long distanceSquared = diffx * diffx + diffy * diffy;
+                  long actorRadiusSquared = actorRadius * actorRadius;
+                  if( distanceSquared <= actorRadiusSquared )
                   {
                       actor = elem;
                       minDistance = ( int )actorRadius;
@@ -583,7 +583,7 @@ namespace Quaterex.ProjectM.BattleSimulater
                   int elemPointY = elem.CurrLocation.Y;
 
                   //计算a: X distance to the swept segment, whose half length is |xOffset|/2 either way
-                  long distTmp = Math.Max( Math.Abs( elemPointX * 10 - startPointX * 10 - xOffset * 10 / 2 ) - Math.Abs( xOffset ) * 10 / 2, 0 );
+                  long diffX = Math.Max( Math.Abs( elemPointX * 10 - startPointX * 10 - xOffset * 10 / 2 ) - Math.Abs( xOffset ) * 10 / 2, 0 );
 
                   //计算b
                   long diffY = ( elemPointY - startPointY ) * 10;
@@ -592,7 +592,7 @@ namespace Quaterex.ProjectM.BattleSimulater
                   long radiusReal = ( radius + elemRadius ) * 10;
 
                   //计算真实距离与两点的距离之和
-                  if( distTmp * distTmp + diffY * diffY <= radiusReal * radiusReal )
+                  if( diffX * diffX + diffY * diffY <= radiusReal * radiusReal )
                   {
                       // The exclude list is checked only after the geometry test. A null list
                       // excludes nothing.
@@ -672,10 +672,10 @@ namespace Quaterex.ProjectM.BattleSimulater
 				HighPrecisionVector2D location = new HighPrecisionVector2D() {X = elem.CurrLocation.X, Y = elem.CurrLocation.Y };
 				// Squared distance from the actor to the line a*x + b*y + c = 0 that runs through
 				// source and center, computed as (a*x + b*y + c)^2 / (a^2 + b^2).
-				long distencePlusTwo = ( aNumber * location.X + bNumber * location.Y + cNumber ) * ( aNumber * location.X + bNumber * location.Y + cNumber ) / ( aNumber * aNumber + bNumber * bNumber );
+				long lineDistanceSquared = ( aNumber * location.X + bNumber * location.Y + cNumber ) * ( aNumber * location.X + bNumber * location.Y + cNumber ) / ( aNumber * aNumber + bNumber * bNumber );
 				// Skips actors whose select circle never reaches the line. Both sides are squared
 				// and compared as longs.
-				if( distencePlusTwo > (long)elem.SelectCollisionRadius * (long)elem.SelectCollisionRadius )
+				if( lineDistanceSquared > (long)elem.SelectCollisionRadius * (long)elem.SelectCollisionRadius )
 				{
 					continue;
 				}

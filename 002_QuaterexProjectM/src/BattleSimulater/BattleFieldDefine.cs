@@ -109,12 +109,12 @@ namespace Quaterex.ProjectM.BattleSimulater
 
         public static List<Vector2D> GetGridListByTeamIdAndLineIndex(int teamId, int line)
         {
-            var list = new List<Vector2D>();
+            var grids = new List<Vector2D>();
             for (int x = 0; x < GridColummCount; x++)
             {
-                list.Add(TransformTeamLocalGrid2Global(teamId, x, line));
+                grids.Add(TransformTeamLocalGrid2Global(teamId, x, line));
             }
-            return list;
+            return grids;
         }
 
         public static bool IsGridInTeamSide(Vector2D grid, int teamId)

@@ -174,9 +174,9 @@ namespace Quaterex.ProjectM.BattleSimulater
             if (m_currTime > 0)
             {
                 stringBuilder.AppendFormat("CurrTime={0}\n", m_currTime.ToString());
-                Int32 playerCount = m_battleTeams[0].m_fightActorList.Count + m_battleTeams[0].m_reinforcemetList.Count;
-                Int32 playerKillCount = m_battleTeams[0].m_killCount;
-                stringBuilder.AppendFormat("\tTeam0:    Count={0}, KillCount={1}, Info=", playerCount.ToString(),playerKillCount.ToString());
+                Int32 team0PlayerCount = m_battleTeams[0].m_fightActorList.Count + m_battleTeams[0].m_reinforcemetList.Count;
+                Int32 team0KillCount = m_battleTeams[0].m_killCount;
+                stringBuilder.AppendFormat("\tTeam0:    Count={0}, KillCount={1}, Info=", team0PlayerCount.ToString(),team0KillCount.ToString());
                 for (Int32 i = 0; i < m_battleTeams[0].m_fightActorList.Count; i++)
                 {
                     PvpCardFightActor player = m_battleTeams[0].m_fightActorList[i] as PvpCardFightActor;
@@ -193,9 +193,9 @@ namespace Quaterex.ProjectM.BattleSimulater
                     stringBuilder.Append(info);
                 }
                 stringBuilder.Append("\n");
-                Int32 playerCount1 = m_battleTeams[1].m_fightActorList.Count + m_battleTeams[1].m_reinforcemetList.Count;
-                Int32 playerKillCount1 = m_battleTeams[1].m_killCount;
-                stringBuilder.AppendFormat("\tTeam1:    Count={0}, KillCount={1}, Info=", playerCount1.ToString(), playerKillCount1.ToString());
+                Int32 team1PlayerCount = m_battleTeams[1].m_fightActorList.Count + m_battleTeams[1].m_reinforcemetList.Count;
+                Int32 team1KillCount = m_battleTeams[1].m_killCount;
+                stringBuilder.AppendFormat("\tTeam1:    Count={0}, KillCount={1}, Info=", team1PlayerCount.ToString(), team1KillCount.ToString());
                 for (Int32 i = 0; i < m_battleTeams[1].m_fightActorList.Count; i++)
                 {
                     PvpCardFightActor player = m_battleTeams[1].m_fightActorList[i] as PvpCardFightActor;
