@@ -62,19 +62,19 @@ namespace Quaterex.ProjectM.BattleSimulater
             ConfBattleInfo battleInfo = LogicDataHelper.ConfigDataLoader.GetBattleInfo(this.SimCtx.PveBattleId);
             // Becomes true at the start wave and stays true, so every later wave in the list is
             // also added.
-            bool flag = false;
-            foreach (int current in battleInfo.WaveIdList)
+            bool isStartWaveReached = false;
+            foreach (int waveId in battleInfo.WaveIdList)
             {
-                if (current == this.SimCtx.PveBattleStartWaveId)
+                if (waveId == this.SimCtx.PveBattleStartWaveId)
                 {
-                    flag = true;
+                    isStartWaveReached = true;
                 }
-                if (flag)
+                if (isStartWaveReached)
                 {
-                    ConfBattleWaveInfo battleWaveInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveInfo(current);
+                    ConfBattleWaveInfo battleWaveInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveInfo(waveId);
                     if (battleWaveInfo == null)
                     {
-                        throw new InvalidConfIdException("Invalid waveId", current);
+                        throw new InvalidConfIdException("Invalid waveId", waveId);
                     }
                     this.m_confWaveList.Add(battleWaveInfo);
                 }
@@ -127,11 +127,10 @@ namespace Quaterex.ProjectM.BattleSimulater
                     this.m_firstWaveMonsterId2StartDelayDict = new Dictionary<int, int>();
                     // Snapshot taken before removal, so the surviving monsters take the start
                     // delays of the last entries in their original order.
-                    List<ConfBattleWaveMonsterInfo> list = new List<ConfBattleWaveMonsterInfo>(base.m_currWaveMonsterInfoList);
-                    int num = this.m_currWaveMonsterInfoList.Count - 1;
-                    int num2 = list.Count - 1;
+                    List<ConfBattleWaveMonsterInfo> originalMonsterInfoList = new List<ConfBattleWaveMonsterInfo>(base.m_currWaveMonsterInfoList);
+                    int delayIndex = originalMonsterInfoList.Count - 1;
                     // Walks backwards so RemoveAt does not shift the indices still to be visited.
-                    for (int j = num; j >= 0; j--)
+                    for (int j = this.m_currWaveMonsterInfoList.Count - 1; j >= 0; j--)
                     {
                         ConfBattleWaveMonsterInfo confBattleWaveMonsterInfo = this.m_currWaveMonsterInfoList[j];
                         // Saved HP of 0 means the monster died in an earlier run, so it never
@@ -145,8 +144,8 @@ namespace Quaterex.ProjectM.BattleSimulater
                             // For example, with 3 monsters where the middle one is dead, entry 2
                             // keeps delay[2] and entry 0 takes delay[1], closing the gap left by
                             // the dead one.
-                            this.m_firstWaveMonsterId2StartDelayDict.Add(confBattleWaveMonsterInfo.WaveMonsterInfoId, list[num2].StartDelay);
-                            num2--;
+                            this.m_firstWaveMonsterId2StartDelayDict.Add(confBattleWaveMonsterInfo.WaveMonsterInfoId, originalMonsterInfoList[delayIndex].StartDelay);
+                            delayIndex--;
                         }
                     }
                 }
@@ -155,21 +154,21 @@ namespace Quaterex.ProjectM.BattleSimulater
                 while (this.m_currWaveMonsterInfoList.Count != 0)
                 {
                     int index = this.m_currWaveMonsterInfoList.Count - 1;
-                    ConfBattleWaveMonsterInfo confBattleWaveMonsterInfo2 = this.m_currWaveMonsterInfoList[index];
-                    int num3 = this.m_firstWaveMonsterId2StartDelayDict[confBattleWaveMonsterInfo2.WaveMonsterInfoId] + base.m_waveStartDelayEndTime;
-                    if (!this.m_preEnterBattleFinished_currWaveMonsterInfoList.Contains(confBattleWaveMonsterInfo2))
+                    ConfBattleWaveMonsterInfo waveMonsterInfo = this.m_currWaveMonsterInfoList[index];
+                    int enterTime = this.m_firstWaveMonsterId2StartDelayDict[waveMonsterInfo.WaveMonsterInfoId] + base.m_waveStartDelayEndTime;
+                    if (!this.m_preEnterBattleFinished_currWaveMonsterInfoList.Contains(waveMonsterInfo))
                     {
-                        int num4 = num3 - LogicDataHelper.ConfigDataLoader.GetConfigableConst(ConfigableConstId.ConfigableConstId_MonsterPreEntryBattleTimespan).Value;
+                        int preEnterTime = enterTime - LogicDataHelper.ConfigDataLoader.GetConfigableConst(ConfigableConstId.ConfigableConstId_MonsterPreEntryBattleTimespan).Value;
                         // A pre-entry time already in the past is clamped to now, so the pre-entry
                         // event still fires once.
-                        num4 = ((num4 < base.m_currTime) ? base.m_currTime : num4);
-                        if (num4 >= base.m_lastTickTime && num4 <= base.m_currTime && base.Listener != null)
+                        preEnterTime = ((preEnterTime < base.m_currTime) ? base.m_currTime : preEnterTime);
+                        if (preEnterTime >= base.m_lastTickTime && preEnterTime <= base.m_currTime && base.Listener != null)
                         {
                             try
                             {
                                 // Listener errors are logged and swallowed so that a view-side
                                 // fault cannot stop the simulation.
-                                base.Listener.OnPveMonsterPreEnterBattle(confBattleWaveMonsterInfo2.StartLine);
+                                base.Listener.OnPveMonsterPreEnterBattle(waveMonsterInfo.StartLine);
                             }
                             catch (Exception ex)
                             {
@@ -179,16 +178,16 @@ namespace Quaterex.ProjectM.BattleSimulater
                         }
                     }
                     // The remaining monsters are due later, so this tick stops here.
-                    if (num3 > base.m_currTime)
+                    if (enterTime > base.m_currTime)
                     {
                         break;
                     }
-                    ConfMonsterInfo monsterInfo = LogicDataHelper.ConfigDataLoader.GetMonsterInfo(confBattleWaveMonsterInfo2.MonsterId);
-                    MonsterFightActor monsterFightActor = FightActorFactory.CreateMonsterFightActor(this.AllocateActorId(), 1, this, monsterInfo, confBattleWaveMonsterInfo2, base.PveBattleLevel);
+                    ConfMonsterInfo monsterInfo = LogicDataHelper.ConfigDataLoader.GetMonsterInfo(waveMonsterInfo.MonsterId);
+                    MonsterFightActor monsterFightActor = FightActorFactory.CreateMonsterFightActor(this.AllocateActorId(), 1, this, monsterInfo, waveMonsterInfo, base.PveBattleLevel);
                     // Overrides the config HP with the saved HP so damage carries over between
                     // runs.
                     monsterFightActor.OnSpecifyMonsterCurrHP(this.m_firstWaveMonsterId2HpDict[monsterFightActor.MonsterWaveId]);
-                    base.AddFightActor2Battle(monsterFightActor, 1, null, true, confBattleWaveMonsterInfo2.StartLine);
+                    base.AddFightActor2Battle(monsterFightActor, 1, null, true, waveMonsterInfo.StartLine);
                     this.m_currWaveMonsterInfoList.RemoveAt(index);
                 }
             }
@@ -240,49 +239,49 @@ namespace Quaterex.ProjectM.BattleSimulater
                         ConfBattleWaveMonsterInfo battleWaveMonsterInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveMonsterInfo(waveMonsterId);
                         ConfMonsterInfo monsterInfo = LogicDataHelper.ConfigDataLoader.GetMonsterInfo(battleWaveMonsterInfo.MonsterId);
                         // Builds a throwaway actor only to read the max HP at this battle level.
-                        MonsterFightActor fightActor2 = FightActorFactory.CreateMonsterFightActor(this.AllocateActorId(), 1, this, monsterInfo, battleWaveMonsterInfo, base.PveBattleLevel);
-                        this.SimCtx.EndWaveMonsterHpList.Add(fightActor2.MaxHP);
+                        MonsterFightActor unspawnedMonster = FightActorFactory.CreateMonsterFightActor(this.AllocateActorId(), 1, this, monsterInfo, battleWaveMonsterInfo, base.PveBattleLevel);
+                        this.SimCtx.EndWaveMonsterHpList.Add(unspawnedMonster.MaxHP);
                     }
                 }
             }
             // CurrentRun is the 1-based position of the current wave within the full wave list.
             this.SimCtx.CurrentRun = 1 + base.m_confBattleInfo.WaveIdList.FindIndex((int elem) => elem == base.m_currConfWaveInfo.BattleWaveId);
             this.SimCtx.BattleEndTime = base.m_currTime;
-            int num = 0;
+            int totalHp = 0;
             for (int j = 0; j < base.m_confBattleInfo.WaveIdList.Count; j++)
             {
-                num += this.GetTotalMonstersHpByWaveIndex(j);
+                totalHp += this.GetTotalMonstersHpByWaveIndex(j);
             }
 
-            int num2 = 0;
-            // num2 is the HP already removed before this run began: every earlier wave plus the
-            // damage taken on the start wave.
-            int num3 = base.m_confBattleInfo.WaveIdList.FindIndex((int elem) => elem == this.SimCtx.PveBattleStartWaveId);
-            for (int k = 0; k < num3; k++)
+            int hpRemovedBeforeRun = 0;
+            // hpRemovedBeforeRun is the HP already removed before this run began: every earlier
+            // wave plus the damage taken on the start wave.
+            int startWaveIndex = base.m_confBattleInfo.WaveIdList.FindIndex((int elem) => elem == this.SimCtx.PveBattleStartWaveId);
+            for (int k = 0; k < startWaveIndex; k++)
             {
-                num2 += this.GetTotalMonstersHpByWaveIndex(k);
+                hpRemovedBeforeRun += this.GetTotalMonstersHpByWaveIndex(k);
             }
 
             // A fresh level has no damage carried over on the start wave.
             if (!this.m_IsNewPveLevel)
             {
-                num2 += this.GetTotalMonstersHpByWaveIndex(num3) - this.SimCtx.StartWaveMonsterHpList.Sum();
+                hpRemovedBeforeRun += this.GetTotalMonstersHpByWaveIndex(startWaveIndex) - this.SimCtx.StartWaveMonsterHpList.Sum();
             }
-            int num4 = 0;
-            int num5 = this.SimCtx.CurrentRun - 1;
-            for (int l = 0; l < num5; l++)
+            int hpRemoved = 0;
+            int endWaveIndex = this.SimCtx.CurrentRun - 1;
+            for (int l = 0; l < endWaveIndex; l++)
             {
-                num4 += this.GetTotalMonstersHpByWaveIndex(l);
+                hpRemoved += this.GetTotalMonstersHpByWaveIndex(l);
             }
-            // num4 is the total HP removed so far; progress is in basis points, so for example
+            // hpRemoved is the total HP removed so far; progress is in basis points, so for example
             // 3000 removed of 12000 gives 2500.
-            num4 += this.GetTotalMonstersHpByWaveIndex(num5) - this.SimCtx.EndWaveMonsterHpList.Sum();
-            // The multiplication is done in long to avoid int overflow; num is assumed to be
+            hpRemoved += this.GetTotalMonstersHpByWaveIndex(endWaveIndex) - this.SimCtx.EndWaveMonsterHpList.Sum();
+            // The multiplication is done in long to avoid int overflow; totalHp is assumed to be
             // non-zero.
-            this.SimCtx.ProcessCurrent = (int)(num4 * 10000L / num);
-            int num6 = (int)(num2 * 10000L / num);
+            this.SimCtx.ProcessCurrent = (int)(hpRemoved * 10000L / totalHp);
+            int processBeforeRun = (int)(hpRemovedBeforeRun * 10000L / totalHp);
             // ProcessAdd is this run's gain and is never negative.
-            this.SimCtx.ProcessAdd = Math.Max(this.SimCtx.ProcessCurrent - num6, 0);
+            this.SimCtx.ProcessAdd = Math.Max(this.SimCtx.ProcessCurrent - processBeforeRun, 0);
         }
 
         protected override void GetTotalDropItemList()
@@ -303,9 +302,9 @@ namespace Quaterex.ProjectM.BattleSimulater
             }
             result = 0;
             ConfBattleWaveInfo battleWaveInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveInfo(base.m_confBattleInfo.WaveIdList[waveIndex]);
-            foreach (int current2 in battleWaveInfo.WaveMonsterIdList)
+            foreach (int waveMonsterId in battleWaveInfo.WaveMonsterIdList)
             {
-                ConfBattleWaveMonsterInfo battleWaveMonsterInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveMonsterInfo(current2);
+                ConfBattleWaveMonsterInfo battleWaveMonsterInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveMonsterInfo(waveMonsterId);
                 ConfMonsterInfo monsterInfo = LogicDataHelper.ConfigDataLoader.GetMonsterInfo(battleWaveMonsterInfo.MonsterId);
                 // Allocates an actor id for each uncached call just to read MaxHP.
                 MonsterFightActor fightActor = FightActorFactory.CreateMonsterFightActor(this.AllocateActorId(), 1, this, monsterInfo, battleWaveMonsterInfo, base.PveBattleLevel);

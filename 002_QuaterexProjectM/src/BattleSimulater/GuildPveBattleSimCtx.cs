@@ -93,15 +93,15 @@ namespace Quaterex.ProjectM.BattleSimulater
                     }
                 }
 
-                if (isLastEndMonsterDeath == true)
+                if (isLastEndMonsterDeath)
                 {
                     //获取下一波怪物id
                     ConfBattleInfo battleInfo = LogicDataHelper.ConfigDataLoader.GetBattleInfo(levelInfo.BattleId);
                     // The next wave follows the saved end wave. If the end wave was the last one,
                     // or was not found (FindIndex returns -1 and +1 gives 0), the run restarts at
                     // the first wave.
-                    Int32 lastWaveIndex = (battleInfo.WaveIdList.FindIndex(elem => { return elem == Int32.Parse(lastEndBattleCtxInfo[0]); }) + 1) % battleInfo.WaveIdList.Count;
-                    PveBattleStartWaveId = battleInfo.WaveIdList[lastWaveIndex];
+                    Int32 nextWaveIndex = (battleInfo.WaveIdList.FindIndex(elem => { return elem == Int32.Parse(lastEndBattleCtxInfo[0]); }) + 1) % battleInfo.WaveIdList.Count;
+                    PveBattleStartWaveId = battleInfo.WaveIdList[nextWaveIndex];
                     //获取下一波怪物信息
                     ConfBattleWaveInfo waveInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveInfo(PveBattleStartWaveId);
 

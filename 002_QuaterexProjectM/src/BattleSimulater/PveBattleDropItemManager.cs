@@ -244,22 +244,22 @@ namespace Quaterex.ProjectM.BattleSimulater
             List<int> bossWaveMonsterList = new List<int>();
             ConfWaveList.ForEach(wave =>
             {
-                wave.WaveMonsterIdList.ForEach(monster =>
+                wave.WaveMonsterIdList.ForEach(waveMonsterId =>
                 {
                     // Monsters with no wave-monster config are left out of both lists, so they can
                     // never get a drop.
-                    var DynamicDrop = LogicDataHelper.ConfigDataLoader.GetBattleWaveMonsterInfo(monster);
-                    if (DynamicDrop == null)
+                    var waveMonsterInfo = LogicDataHelper.ConfigDataLoader.GetBattleWaveMonsterInfo(waveMonsterId);
+                    if (waveMonsterInfo == null)
                     {
                         return;
                     }
-                    if (DynamicDrop.IsBoss == 1)
+                    if (waveMonsterInfo.IsBoss == 1)
                     {
-                        bossWaveMonsterList.Add(monster);
+                        bossWaveMonsterList.Add(waveMonsterId);
                     }
                     else
                     {
-                        normalWaveMonsterList.Add(monster);
+                        normalWaveMonsterList.Add(waveMonsterId);
                     }
                 });
             });

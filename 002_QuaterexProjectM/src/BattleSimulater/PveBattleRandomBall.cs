@@ -23,7 +23,6 @@ namespace Quaterex.ProjectM.BattleSimulater
             // The end time is counted from creation, not from activation, so the activation delay
             // eats into the time the orb is visible.
             m_ballEndTime = createTime + RandomBallDurationTimeLength;
-            m_battle = pveBattle;
         }
 
         public bool TickRandomBallActive(int currTime)
@@ -212,7 +211,7 @@ namespace Quaterex.ProjectM.BattleSimulater
         /// </summary>
         public virtual bool OnRandomBallClickedCmd()
         {
-            if (m_currRandomBall != null && m_currRandomBall.IsActive == true)
+            if (m_currRandomBall != null && m_currRandomBall.IsActive)
             {
                 OnRandomBallEnd();
                 return true;
