@@ -29,9 +29,9 @@ namespace Quaterex.ProjectM.LogicData
                 object table;
                 if (!m_tables.TryGetValue(typeof(T), out table))
                 {
-                    string text = File.ReadAllText(Path.Combine(m_dir, typeof(T).Name + ".json"), Encoding.UTF8);
+                    string json = File.ReadAllText(Path.Combine(m_dir, typeof(T).Name + ".json"), Encoding.UTF8);
                     var rows = new Dictionary<TKey, T>();
-                    foreach (T row in JsonConvert.DeserializeObject<List<T>>(text))
+                    foreach (T row in JsonConvert.DeserializeObject<List<T>>(json))
                     {
                         rows.Add(key(row), row);
                     }

@@ -69,44 +69,44 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
             switch (propertiesId)
             {
                 case PropertiesId.PropertiesId_HP:
-                    var val1 = m_confMonsterInfo.InitPropertiesHP;
+                    var hp = m_confMonsterInfo.InitPropertiesHP;
                     // Growth applies only above InitLevel, so a level at or below it keeps the
                     // base value; e.g. base 1000, growth 50, InitLevel 1, level 5 gives 1000 + 50
                     // * 4 = 1200.
                     if (m_confPropertiesGrowsTemplate != null && m_confMonsterInfo.InitLevel < m_level)
                     {
-                        val1 += m_confPropertiesGrowsTemplate.PropertiesHPGrows * (m_level - m_confMonsterInfo.InitLevel);
+                        hp += m_confPropertiesGrowsTemplate.PropertiesHPGrows * (m_level - m_confMonsterInfo.InitLevel);
                     }
-                    var pveBat1 = m_battle as GuildPveBattle;
-                    if (pveBat1 != null)
+                    var hpGuildBattle = m_battle as GuildPveBattle;
+                    if (hpGuildBattle != null)
                     {
                         // Guild fights add a percentage on top of the grown value, with integer
                         // division; e.g. 1200 with multiplier 50 gives 1200 + 600 = 1800. Bosses
                         // use the boss multiplier.
-                        val1 += val1 * (IsBoss ? pveBat1.ConfLevelInfo.GuildBossHPMul : pveBat1.ConfLevelInfo.GuildMonsterHPMul) / 100;
+                        hp += hp * (IsBoss ? hpGuildBattle.ConfLevelInfo.GuildBossHPMul : hpGuildBattle.ConfLevelInfo.GuildMonsterHPMul) / 100;
                     }
-                    return val1;
+                    return hp;
                 case PropertiesId.PropertiesId_Attack:
-                    var val2 = (int)(m_confMonsterInfo.InitPropertiesAttack);
+                    var attack = m_confMonsterInfo.InitPropertiesAttack;
                     if (m_confPropertiesGrowsTemplate != null && m_confMonsterInfo.InitLevel < m_level)
                     {
-                        val2 += m_confPropertiesGrowsTemplate.PropertiesAttackGrows * (m_level - m_confMonsterInfo.InitLevel);
+                        attack += m_confPropertiesGrowsTemplate.PropertiesAttackGrows * (m_level - m_confMonsterInfo.InitLevel);
                     }
-                    var pveBat2 = m_battle as GuildPveBattle;
-                    if (pveBat2 != null)
+                    var attackGuildBattle = m_battle as GuildPveBattle;
+                    if (attackGuildBattle != null)
                     {
                         // Same guild percentage bonus as HP, using the attack multipliers.
-                        val2 += val2 * (IsBoss ? pveBat2.ConfLevelInfo.GuildBossAtkMul : pveBat2.ConfLevelInfo.GuildMonsterAtkMul) / 100;
+                        attack += attack * (IsBoss ? attackGuildBattle.ConfLevelInfo.GuildBossAtkMul : attackGuildBattle.ConfLevelInfo.GuildMonsterAtkMul) / 100;
                     }
-                    return val2;
+                    return attack;
                 case PropertiesId.PropertiesId_Defend:
                     // Defence grows with level but gets no guild multiplier.
-                    var val3 = m_confMonsterInfo.InitPropertiesDefend;
+                    var defend = m_confMonsterInfo.InitPropertiesDefend;
                     if (m_confPropertiesGrowsTemplate != null && m_confMonsterInfo.InitLevel < m_level)
                     {
-                        val3 += m_confPropertiesGrowsTemplate.PropertiesDefendGrows * (m_level - m_confMonsterInfo.InitLevel);
+                        defend += m_confPropertiesGrowsTemplate.PropertiesDefendGrows * (m_level - m_confMonsterInfo.InitLevel);
                     }
-                    return val3;
+                    return defend;
                 case PropertiesId.PropertiesId_CriticalRate:
                     return m_confMonsterInfo.InitPropertiesCriticalRate;
                 case PropertiesId.PropertiesId_MoveSpeedMultiInit:
@@ -210,12 +210,12 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
         {
             // True only when this monster is the sole remaining member of its team and a PveBattle
             // reports that all wave monsters have been sent.
-            var lst = m_battle.GetTeamActorList(TeamId);
-            if (lst.Count == 1 && lst[0].ActorId == ActorId)
+            var teamActors = m_battle.GetTeamActorList(TeamId);
+            if (teamActors.Count == 1 && teamActors[0].ActorId == ActorId)
             {
-                var pveBat = m_battle as PveBattle;
+                var pveBattle = m_battle as PveBattle;
                 // Outside a PveBattle this is always false.
-                if (pveBat != null && pveBat.IsWaveMonsterAllSent())
+                if (pveBattle != null && pveBattle.IsWaveMonsterAllSent())
                 {
                     return true;
                 }

@@ -56,17 +56,17 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 // Side index from the Y sign: 0 maps to 1, positive to 2 and negative to 0. It
                 // picks the search sequence of nearby grids for this team and side.
                 int bornSide = location.Y == 0 ? 1 : (location.Y > 0 ? 2 : 0);
-                foreach (var subLocation in BattleFieldDefine.NearBoardAiGridSearchSeq[TeamId][bornSide])
+                foreach (var nearAiGrid in BattleFieldDefine.NearBoardAiGridSearchSeq[TeamId][bornSide])
                 {
                     PvpBattle pvpBattle = m_battle as PvpBattle;
-                    PvpCardFightActor actor = pvpBattle.GetFightActorByAiGrid(subLocation);
-                    if (actor == null || actor.IsDead)
+                    PvpCardFightActor occupant = pvpBattle.GetFightActorByAiGrid(nearAiGrid);
+                    if (occupant == null || occupant.IsDead)
                     {
                         // The fighter walks to the first free slot, where a slot counts as free if
                         // it is empty or held by a dead fighter. If no slot is free, no move is
                         // issued.
                         IsMovingForEnterBattle = true;
-                        OnMove2AiGridCmd(subLocation);
+                        OnMove2AiGridCmd(nearAiGrid);
                         break;
                     }
                 }
@@ -161,21 +161,21 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                 return false;
             }
 
-            int meShitDirection = Vector2D.DirectionOfX(srcActor.CurrLocation, CurrLocation);
+            int shiftDirection = Vector2D.DirectionOfX(srcActor.CurrLocation, CurrLocation);
             // If srcActor lies at the same X, the direction falls back to the melee target, then
             // to the team's default direction.
-            if (meShitDirection == 0 && m_meleeAttackTarget != null)
+            if (shiftDirection == 0 && m_meleeAttackTarget != null)
             {
-                meShitDirection = Vector2D.DirectionOfX(CurrLocation, m_meleeAttackTarget.CurrLocation);
+                shiftDirection = Vector2D.DirectionOfX(CurrLocation, m_meleeAttackTarget.CurrLocation);
             }
-            else if (meShitDirection == 0)
+            else if (shiftDirection == 0)
             {
-                meShitDirection = BattleFieldDefine.TeamDirections[TeamId];
+                shiftDirection = BattleFieldDefine.TeamDirections[TeamId];
             }
             Vector2D subAiGrid = m_aiGrid.Value;
-            subAiGrid.X += meShitDirection;
+            subAiGrid.X += shiftDirection;
             Vector2D subSubAiGrid = subAiGrid;
-            subSubAiGrid.X += meShitDirection;
+            subSubAiGrid.X += shiftDirection;
             PvpCardFightActor subActor = Battle.GetFightActorByAiGrid(subAiGrid);
             PvpCardFightActor subSubActor = Battle.GetFightActorByAiGrid(subSubAiGrid);
             // The fighter refuses to step next to or onto an enemy that sits one or two grids
@@ -418,11 +418,11 @@ namespace Quaterex.ProjectM.BattleSimulater.FightActorNs
                         {
                             return false;
                         }
-                        int meShitDirection = Vector2D.DirectionOfX(PvpOwnerFightActor.CurrLocation, targetActor.CurrLocation);
+                        int stepDirection = Vector2D.DirectionOfX(PvpOwnerFightActor.CurrLocation, targetActor.CurrLocation);
                         // The code assumes m_aiGrid is set whenever ForceTheLine is true, which
                         // the ForceTheLine setter maintains.
                         Vector2D subAiGrid = PvpOwnerFightActor.m_aiGrid.Value;
-                        subAiGrid.X += meShitDirection;
+                        subAiGrid.X += stepDirection;
                         PvpCardFightActor subActor = PvpOwnerFightActor.Battle.GetFightActorByAiGrid(subAiGrid);
                         // When the next grid holds an enemy, nothing is issued and the method
                         // falls through to return false.

@@ -62,9 +62,9 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
             }
             if (this.m_startMove && !this.m_moveEnd)
             {
-                Vector2D de = Vector2D.InterpolateInX(base.OwnerActor.CurrLocation, this.m_chargeDestX, this.m_chargeSpeed, detalTime);
+                Vector2D nextLocation = Vector2D.InterpolateInX(base.OwnerActor.CurrLocation, this.m_chargeDestX, this.m_chargeSpeed, detalTime);
                 // Sweeps a capsule along this tick's X movement so fast dashes do not skip actors.
-                List<FightActor> actorsInCapsuleOfX = base.OwnerActor.Battle.GetActorsInCapsuleOfX(base.OwnerActor.CurrLocation, this.m_chargeColisionRadius, de.X - base.OwnerActor.CurrLocation.X, base.OwnerActor.EnemyTeamId, this.m_collidedActorIdList);
+                List<FightActor> actorsInCapsuleOfX = base.OwnerActor.Battle.GetActorsInCapsuleOfX(base.OwnerActor.CurrLocation, this.m_chargeColisionRadius, nextLocation.X - base.OwnerActor.CurrLocation.X, base.OwnerActor.EnemyTeamId, this.m_collidedActorIdList);
                 foreach (FightActor actor in actorsInCapsuleOfX)
                 {
                     this.m_collidedActorIdList.Add(actor.ActorId);
@@ -77,7 +77,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
                     }
                     this.OnHitCount++;
                 }
-                base.OwnerActor.OnChargeMove(de.X);
+                base.OwnerActor.OnChargeMove(nextLocation.X);
                 // Distance is tracked from speed rather than actual position, so a clamped
                 // destination still ends the move on schedule.
                 this.m_movedDistance += this.m_chargeSpeed * detalTime / 1000;

@@ -114,7 +114,7 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
         {
             // Defender values are read at call time, so they reflect the target's current state
             // rather than the state at setup.
-            int damage = Formula.CalcDamage(
+            return Formula.CalcDamage(
                      m_attackFinal,
                      m_propertiesDamageAdd,
                      m_propertiesDamageMulti,
@@ -132,8 +132,6 @@ namespace Quaterex.ProjectM.BattleSimulater.Process
                      destActor.GetPropertiesById(PropertiesId.PropertiesId_DamageRecvMultiOnActiveSkill),
                      destActor.GetPropertiesById(PropertiesId.PropertiesId_DamageRecvAdd)
                      );
-
-            return damage;
         }
 
 
