@@ -47,22 +47,22 @@ public class PlayTweenEffect : MonoBehaviour
         {
             for (int i = 0; i < TweenList.Length; i++)
             {
-                UITweener go = TweenList[i];
-                if(go == null)
+                UITweener tween = TweenList[i];
+                if(tween == null)
                 {
                     continue;
                 }
                 // Position tweens with a delay keep their current position; every other tween
                 // snaps to its start state (factor 0).
-                if (go is TweenPosition && go.delay != 0)
+                if (tween is TweenPosition && tween.delay != 0)
                 {
                 }
                 else
                 {
-                    go.Sample(0, true);
+                    tween.Sample(0, true);
                 }
                 // Disabled so the tween holds this state until RePlay re-enables it.
-                go.enabled = false;
+                tween.enabled = false;
             }
         }
 
@@ -90,14 +90,14 @@ public class PlayTweenEffect : MonoBehaviour
         {
             for (int i = 0; i < TweenList.Length; i++)
             {
-                UITweener go = TweenList[i];
-                if (go == null)
+                UITweener tween = TweenList[i];
+                if (tween == null)
                 {
                     continue;
                 }
                 // Factor 1 puts the tween at its end state, and disabling it keeps it there.
-                go.Sample(1, true);
-                go.enabled = false;
+                tween.Sample(1, true);
+                tween.enabled = false;
             }
         }
     }

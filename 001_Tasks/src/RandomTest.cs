@@ -67,13 +67,13 @@ public class RandomTest : MonoBehaviour
                 distribution08= new AnimationCurve(),
                 distribution09= new AnimationCurve(),
         };
-        var maxOffset = curves.Length;
+        var streamCount = curves.Length;
 
         countList = new List<int[]>();
         windowCountList = new List<int[]>();
 
 
-        for (int i = 0; i < maxOffset; i++)
+        for (int i = 0; i < streamCount; i++)
         {
             countList.Add(new int[testRange]);
             windowCountList.Add(new int[testMultiple]);
@@ -87,22 +87,21 @@ public class RandomTest : MonoBehaviour
         var random = new RandomInt(0);
 
         // 10000 * 1000 * 10 = 100,000,000 draws. The int product fits before it widens to long.
-        long testTime = testRange * testMultiple * maxOffset;
+        long testTime = testRange * testMultiple * streamCount;
         for (long i = 0; i < testTime; i++)
         {
-            var rand = random.Next(testRange);
+            var value = random.Next(testRange);
             // Draws are dealt round-robin to 10 streams, 10,000,000 each. Next(testRange) must
             // stay within 0..9999 or the indexing throws.
-            int idx = (int)(i % maxOffset);
-            int index = rand;
-            var counter = countList[idx];
-            var windowCounter = windowCountList[idx];
-            counter[index]++;
+            int stream = (int)(i % streamCount);
+            var counter = countList[stream];
+            var windowCounter = windowCountList[stream];
+            counter[value]++;
             // Buckets of 10 values, so the value 4537 counts in window 453.
-            windowCounter[index / windowRange]++;
+            windowCounter[value / windowRange]++;
         }
 
-        for (int i = 0; i < maxOffset; i++)
+        for (int i = 0; i < streamCount; i++)
         {
             var curve = curves[i];
             var counter = windowCountList[i];
@@ -122,10 +121,10 @@ public class RandomTest : MonoBehaviour
             Debug.Log("WindowPos changed to " + windowPos);
             windowDistribution = new AnimationCurve();
             // windowPos 453 charts values 4530..4539 of stream 0.
-            int idx = windowPos * windowRange;
+            int windowStart = windowPos * windowRange;
             var count = countList[0];
             for (int i = 0; i < windowRange; i++)
-                windowDistribution.AddKey(i, count[idx + i]);
+                windowDistribution.AddKey(i, count[windowStart + i]);
             _lastWindowPos = windowPos;
         }
     }
