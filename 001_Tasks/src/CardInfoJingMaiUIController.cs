@@ -224,15 +224,15 @@ public class CardInfoJingMaiUIController : UIControllerBase
 	/// </summary>
 	public void Awake()
 	{
-		UIEventListener.Get(JingMaiRewardButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJingMaiRewardButtonClick);
-		UIEventListener.Get(JingMaiPropretyAddButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJingMaiPropretyAddButtonClick);
-		UIEventListener.Get(JingMaiInfoButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJingMaiInfoButtonClick);
+		UIEventListener.Get(JingMaiRewardButton.gameObject).onClick += OnJingMaiRewardButtonClick;
+		UIEventListener.Get(JingMaiPropretyAddButton.gameObject).onClick += OnJingMaiPropretyAddButtonClick;
+		UIEventListener.Get(JingMaiInfoButton.gameObject).onClick += OnJingMaiInfoButtonClick;
 
-		UIEventListener.Get(JinMaiRewardCloseButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJinMaiRewardCloseButtonClick);
-		UIEventListener.Get(PropratyAddCloseButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnPropratyAddCloseButtonClick);
-		UIEventListener.Get(JingMaiConfirmButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJingMaiConfirmButtonClick);
-		UIEventListener.Get(JingMaiAllClearCloseButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJingMaiAllClearCloseButtonClick);
-		UIEventListener.Get(JinMaiInfoUICloseButton.gameObject).onClick += new UIEventListener.VoidDelegate(OnJinMaiInfoUICloseButtonClick);
+		UIEventListener.Get(JinMaiRewardCloseButton.gameObject).onClick += OnJinMaiRewardCloseButtonClick;
+		UIEventListener.Get(PropratyAddCloseButton.gameObject).onClick += OnPropratyAddCloseButtonClick;
+		UIEventListener.Get(JingMaiConfirmButton.gameObject).onClick += OnJingMaiConfirmButtonClick;
+		UIEventListener.Get(JingMaiAllClearCloseButton.gameObject).onClick += OnJingMaiAllClearCloseButtonClick;
+		UIEventListener.Get(JinMaiInfoUICloseButton.gameObject).onClick += OnJinMaiInfoUICloseButtonClick;
 	}
 
 	/// <summary>
@@ -338,11 +338,11 @@ public class CardInfoJingMaiUIController : UIControllerBase
 		SetXueWeiChangeNameInfo(currName, nextName, nextNextName);
 		// The finish of this TweenAlpha on CurrentXueWeiName is what ends the animation. The
 		// component must exist on that label, or this throws before anything plays.
-		TweenAlpha tweenPosition = CurrentXueWeiName.GetComponent<TweenAlpha>();
+		TweenAlpha tweenAlpha = CurrentXueWeiName.GetComponent<TweenAlpha>();
 		// Clearing first means repeated successes leave only one finish callback. Without it,
 		// callbacks from earlier runs would pile up on the same tween.
-		tweenPosition.onFinished.Clear();
-		EventDelegate.Add(tweenPosition.onFinished, () =>
+		tweenAlpha.onFinished.Clear();
+		EventDelegate.Add(tweenAlpha.onFinished, () =>
 		  {
 			isPlayingAnimation = false;
 			SetXueWeiNameValid(false);
@@ -499,29 +499,28 @@ public class CardInfoJingMaiUIController : UIControllerBase
 			{
 				JinMaiNeddItemList[i].gameObject.SetActive(true);
 				// Item types other than normal, hero and zhenqi show an owned count of 0.
-				uint affectItemCount = 0;
+				uint haveCount = 0;
 				if (needItemList[i].Type == (uint)ItemType.ItemType_Item)
 				{
-                    affectItemCount = GameClient.instance.playerContext.GetItemCountById(needItemList[i].Id);
+                    haveCount = GameClient.instance.playerContext.GetItemCountById(needItemList[i].Id);
 				}
 				else if (needItemList[i].Type == (uint)ItemType.ItemType_Card)
 				{
-					affectItemCount = GameClient.instance.playerContext.GetUnEquipedAndUnlockCardCountById(needItemList[i].Id);
+					haveCount = GameClient.instance.playerContext.GetUnEquipedAndUnlockCardCountById(needItemList[i].Id);
 				}
 				else if (needItemList[i].Type == (uint)ItemType.ItemType_Zhenqi)
 				{
-					affectItemCount = (uint)GameClient.instance.playerContext.Zhenqi;
+					haveCount = (uint)GameClient.instance.playerContext.Zhenqi;
 				}
-				uint affectItemCountMax = needItemList[i].Num;
+				uint needCount = needItemList[i].Num;
 			
-				JinMaiNeddItemList[i].SetItemInfoNum(affectItemCount,affectItemCountMax);
+				JinMaiNeddItemList[i].SetItemInfoNum(haveCount,needCount);
 				JinMaiNeddItemList[i].SetBaseItemInfo((ItemType)needItemList[i].Type, needItemList[i].Id);
 
-				ProDropItemInfo proDropItemInfo = needItemList[i];
 				string itemIconName = null;
-				string characterIconAtlasName = null;
-				bool needLock = false;
-				PlayerContext.GetDetailFromDropItemInfo(proDropItemInfo, out itemIconName, out characterIconAtlasName, ref needLock);
+				string itemName = null;
+				bool isPuzzle = false;
+				PlayerContext.GetDetailFromDropItemInfo(needItemList[i], out itemIconName, out itemName, ref isPuzzle);
 				JinMaiNeddItemList[i].SetItemSprite(spriteDic[itemIconName]);
 			}
 		}
@@ -649,22 +648,22 @@ public class CardInfoJingMaiUIController : UIControllerBase
 		// slots keep whatever they showed before.
 		for (int i = 0; i < JingMaiRewardList.Count && i < jingMaiRewardInfoList.Count; i++)
 		{
-			int stateJType = 3;
+			int state = 3;
 			if (jingMaiRewardInfoList[i].JingMaiID == currentJingMaiIndex)
 			{
-				stateJType = 2;
+				state = 2;
 			}
             
 			if (jingMaiRewardInfoList[i].JingMaiID < currentJingMaiIndex)
 			{
-				stateJType = 1;
+				state = 1;
 			}
 			if (currentJingMaiIndex == 608)
 			{
-				stateJType = 1;
+				state = 1;
 			}
 			
-			JingMaiRewardList[i].SetJingMaiRewardInfo(jingMaiRewardInfoList[i].Name, jingMaiRewardInfoList[i].propertyStr, stateJType);
+			JingMaiRewardList[i].SetJingMaiRewardInfo(jingMaiRewardInfoList[i].Name, jingMaiRewardInfoList[i].propertyStr, state);
 		}
 	}
 

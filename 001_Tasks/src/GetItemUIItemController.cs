@@ -44,7 +44,7 @@ public class GetItemUIItemController : UIControllerBase
     public void SetDropItem(ProDropItemInfo dropItemInfo,Dictionary<string,SpriteInfo> spriteDict, bool needShowDropNum = true)
     {
         _itemType = (ItemType)dropItemInfo.Type;
-        _itemId = (int)dropItemInfo.Id;
+        _itemId = dropItemInfo.Id;
         string icon = null;
         string name = null;
         bool isPuzzle = false;

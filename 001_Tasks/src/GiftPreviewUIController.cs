@@ -42,17 +42,17 @@ public class GiftPreviewUIController : UIControllerBase
     {
         for (int i = 0; i < itemList.Count;i++ )
         {
-            GiftPreviewItemUIController itemUIControlla;
+            GiftPreviewItemUIController itemController;
             // Growing one cell at a time keeps pool index equal to item index.
             if (i >= giftPreviewItemUIControllerList.Count)
             {
                 GameObject itemUIObj = NGUITools.AddChild(ItemRoot, ItemPrefab);
-                itemUIControlla = itemUIObj.GetComponent<GiftPreviewItemUIController>();
-                giftPreviewItemUIControllerList.Add(itemUIControlla);
+                itemController = itemUIObj.GetComponent<GiftPreviewItemUIController>();
+                giftPreviewItemUIControllerList.Add(itemController);
             }
             else
             {
-                itemUIControlla = giftPreviewItemUIControllerList[i];
+                itemController = giftPreviewItemUIControllerList[i];
             }
             
             string icon = null;
@@ -61,9 +61,9 @@ public class GiftPreviewUIController : UIControllerBase
             bool isPuzzle = false;
             PlayerContext.GetDetailFromItemIdAndType((ItemType)itemList[i].Type ,itemList[i].Id ,out icon, out name, out description, ref isPuzzle);
 
-            itemUIControlla.gameObject.SetActive(true);
+            itemController.gameObject.SetActive(true);
             // Indexing throws if the icon is missing from spriteDict.
-            itemUIControlla.UpdateItemInfo(name, description, spriteDict[icon], (int)itemList[i].Num,isPuzzle);            
+            itemController.UpdateItemInfo(name, description, spriteDict[icon], (int)itemList[i].Num,isPuzzle);            
         }
         int dif = giftPreviewItemUIControllerList.Count - itemList.Count;
         if (dif > 0)

@@ -112,7 +112,7 @@ public class GuildBattleChooseItemUIController : UIControllerBase
     /// dictionary must hold the card's LockPicturePath or PicturePath, because the indexer throws
     /// on a missing key.
     /// </summary>
-    internal void SetBattleItemInfo(ProGuildInstanceInfo proGuildInstanceInfo, KeyValuePair<int, Quaterex.ProjectM.ClientLogicData.ClientPveInstanceInfo> instanceInfo, Dictionary<string, SpriteInfo> _spriteDict)
+    internal void SetBattleItemInfo(ProGuildInstanceInfo proGuildInstanceInfo, KeyValuePair<int, Quaterex.ProjectM.ClientLogicData.ClientPveInstanceInfo> instanceInfo, Dictionary<string, SpriteInfo> spriteDict)
     {
         mProGuildInstanceInfo = proGuildInstanceInfo;
         mClientPveInstanceInfo = instanceInfo.Value;
@@ -122,8 +122,8 @@ public class GuildBattleChooseItemUIController : UIControllerBase
         HideBattleStats();
         if(proGuildInstanceInfo == null || proGuildInstanceInfo.Status == (int)GuildInstanceStatus.GuildInstanceStatus_Lock || proGuildInstanceInfo.Status == (int)GuildInstanceStatus.GuildInstanceStatus_Close)
         {
-            Image.atlas = _spriteDict[instanceInfo.Value.LockPicturePath].atlas;
-            Image.spriteName = _spriteDict[instanceInfo.Value.LockPicturePath].spriteName;
+            Image.atlas = spriteDict[instanceInfo.Value.LockPicturePath].atlas;
+            Image.spriteName = spriteDict[instanceInfo.Value.LockPicturePath].spriteName;
             // Only the president and vice president get the unlock button. Other members see the
             // enter button without a progress bar.
             if (GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_CEO || GameClient.instance.playerContext.GuildCtx.guildTitle == GuildTitle.GuildTitle_VP)
@@ -188,8 +188,8 @@ public class GuildBattleChooseItemUIController : UIControllerBase
                 PrizeItemButton.gameObject.SetActive(true);
             }
             
-            Image.atlas = _spriteDict[instanceInfo.Value.PicturePath].atlas;
-            Image.spriteName = _spriteDict[instanceInfo.Value.PicturePath].spriteName;
+            Image.atlas = spriteDict[instanceInfo.Value.PicturePath].atlas;
+            Image.spriteName = spriteDict[instanceInfo.Value.PicturePath].spriteName;
         }
 
         // The name is set for both locked and unlocked cards.

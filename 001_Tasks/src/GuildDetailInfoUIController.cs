@@ -192,9 +192,9 @@ public class GuildDetailInfoUIController : UIControllerBase
         // list at its top.
         ExcuteNextUpdate(() =>
         {
-            var temp1 = GuildMemberItemListRoot.transform.GetComponent<UIScrollView>();
-            temp1.verticalScrollBar.value = 0;
-            temp1.UpdateScrollbars();
+            var scrollView = GuildMemberItemListRoot.transform.GetComponent<UIScrollView>();
+            scrollView.verticalScrollBar.value = 0;
+            scrollView.UpdateScrollbars();
         });
     }
 
@@ -244,11 +244,11 @@ public class GuildDetailInfoUIController : UIControllerBase
         this.gameObject.SetActive(false);
     }
 
-    internal void ShowMemberInfo(ProGuildMemberInfo proGuildMemberInfo, Dictionary<string, SpriteInfo> _spriteDict)
+    internal void ShowMemberInfo(ProGuildMemberInfo proGuildMemberInfo, Dictionary<string, SpriteInfo> spriteDict)
     {
         this.HideAll();
         this.GuildMemberDetailInfoRoot.gameObject.SetActive(true);
-        this.GuildMemberDetailInfoRoot.SetGuildMemberDetailInfo(proGuildMemberInfo, _spriteDict);
+        this.GuildMemberDetailInfoRoot.SetGuildMemberDetailInfo(proGuildMemberInfo, spriteDict);
     }
 
     /// <summary>
@@ -286,12 +286,12 @@ public class GuildDetailInfoUIController : UIControllerBase
         TipsHandinFlagCount.text = count.ToString();
     }
 
-    internal void ShowGuildPveBattleChoose(Dictionary<string, SpriteInfo> _spriteDict)
+    internal void ShowGuildPveBattleChoose(Dictionary<string, SpriteInfo> spriteDict)
     {
         this.HideAll();
         //新的BattelTable界面
         GuilPveBattleUIRoot.gameObject.SetActive(true);
-        GuilPveBattleUIRoot.InitGuildPveBattleChoose(_spriteDict);
+        GuilPveBattleUIRoot.InitGuildPveBattleChoose(spriteDict);
     }
 
     internal void ShowGuildSelectReward()
@@ -415,7 +415,7 @@ public class GuildDetailInfoUIController : UIControllerBase
         }
     }
 
-    private void OnGuildTabItemClick(GameObject ctrl)
+    private void OnGuildTabItemClick(GameObject go)
     {
         if (EventOnGuildTabItemClick != null)
         {

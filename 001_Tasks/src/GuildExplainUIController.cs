@@ -3,12 +3,8 @@ using UnityEngine;
 
 public class GuildExplainUIController : UIControllerBase
 {
-    [AutoBindAttribute]
+    [AutoBind]
     public UIButton CloseButton;
-
-    public GuildExplainUIController()
-    {
-    }
 
     #region UI调用事件   
     [HideInInspector]

@@ -63,14 +63,14 @@ public class GuildInfoUIController : UIControllerBase
 
     #region Inits
 
-    internal void UpdateGuildList(List<ProGuildBriefInfo> proGuildBriefInfo)
+    internal void UpdateGuildList(List<ProGuildBriefInfo> proGuildBriefInfoList)
     {
         this.FreeAllItem<GuildItemUIController>();
         // Every refresh empties the search box, including refreshes that come from a search.
         SearchUIInput.value = string.Empty;
         // An empty list shows the "none" label and returns early, so no reposition or scroll reset
         // runs.
-        if (proGuildBriefInfo.Count <= 0 )
+        if (proGuildBriefInfoList.Count <= 0 )
         {
             NoneLabel.gameObject.SetActive(true);
             return;
@@ -80,13 +80,13 @@ public class GuildInfoUIController : UIControllerBase
             NoneLabel.gameObject.SetActive(false);
         }
 
-        for (int i = 0; i<proGuildBriefInfo.Count; i++)
+        for (int i = 0; i<proGuildBriefInfoList.Count; i++)
         {
             var guildItemUIController = this.AllocateListItem<GuildItemUIController>(GuildItemUIPrefab.gameObject, GuildItemUIRoot.gameObject);
             // Safe to subscribe on each refresh: FreeAllItem ran
             // GuildItemUIController.ClearContext, which nulled this event.
             guildItemUIController.EventOnJoinButtonClick += guildItemUIController_EventOnJoinButtonClick;
-            guildItemUIController.SetGuildItemInfo(proGuildBriefInfo[i]);
+            guildItemUIController.SetGuildItemInfo(proGuildBriefInfoList[i]);
         }
 
         this.GuildItemUIRoot.repositionNow = true;

@@ -35,10 +35,10 @@ public class GuildListAndCreateUIController : UIControllerBase
 
     #region Init
 
-    internal void UpdateGuildList(List<ProGuildBriefInfo> proGuildBriefInfo)
+    internal void UpdateGuildList(List<ProGuildBriefInfo> proGuildBriefInfoList)
     {
         SwitchMode("GuildList");
-        GuildListUIRoot.UpdateGuildList(proGuildBriefInfo);
+        GuildListUIRoot.UpdateGuildList(proGuildBriefInfoList);
     }
 
     internal void UpdateGuildDetailInfo(ProGuildDetailInfo proGuildDetailInfo, Dictionary<string, SpriteInfo> spriteDict)

@@ -83,15 +83,15 @@ public class GuildPveBattleChooseUIController : UIControllerBase
         base.ClearContext();
     }
 
-    internal void InitGuildPveBattleChoose(Dictionary<string, SpriteInfo> _spriteDict)
+    internal void InitGuildPveBattleChoose(Dictionary<string, SpriteInfo> spriteDict)
     {
         _playerContext = GameClient.instance.playerContext;
-        UpdatePveBattleChoose(_spriteDict);
+        UpdatePveBattleChoose(spriteDict);
         // Needs a TweenScale on this object. The open animation plays after the tiles are built.
         transform.GetComponent<TweenScale>().PlayForward();
     }
     
-    internal void UpdatePveBattleChoose(Dictionary<string, SpriteInfo> _spriteDict)
+    internal void UpdatePveBattleChoose(Dictionary<string, SpriteInfo> spriteDict)
     {
         //清空item Unity物体结构
         FreeAllItem<GuildBattleChooseItemUIController>();
@@ -102,44 +102,44 @@ public class GuildPveBattleChooseUIController : UIControllerBase
             {
                 continue;
             }
-            ProGuildInstanceInfo mGuildInfo = GameClient.instance.playerContext.GetGuildInstanceInfoForInstanceID(data.Value.InstanceId);
+            ProGuildInstanceInfo guildInstanceInfo = GameClient.instance.playerContext.GetGuildInstanceInfoForInstanceID(data.Value.InstanceId);
             // With no guild record for this instance, a local one is built. It is unlocked only
             // when the guild level has reached the unlock level, and it holds one level entry with
             // zero progress and zero runs.
-            if (mGuildInfo==null)
+            if (guildInstanceInfo==null)
             {
-                mGuildInfo = new ProGuildInstanceInfo();
-                mGuildInfo.InstanceId = data.Value.InstanceId;
+                guildInstanceInfo = new ProGuildInstanceInfo();
+                guildInstanceInfo.InstanceId = data.Value.InstanceId;
                 if (GameClient.instance.playerContext.GuildCtx.proGuildDetailInfo.Level >= data.Value.ConfPveInstanceInfo.UnlockInstanceGuildLevel)
                 {
-                    mGuildInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Close;
+                    guildInstanceInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Close;
                 }
                 else
                 {
-                    mGuildInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Lock;
+                    guildInstanceInfo.Status = (int)GuildInstanceStatus.GuildInstanceStatus_Lock;
                 }
                 ProGuildInstanceLevelInfo levelInfo = new ProGuildInstanceLevelInfo();
                 levelInfo.LevelId = 1011;
                 levelInfo.ProgressPercent = 0;
                 levelInfo.CurrentRun = 0;
-                mGuildInfo.LevelInfo.Add(levelInfo);
+                guildInstanceInfo.LevelInfo.Add(levelInfo);
             }
             // Tiles are built for instances already unlocked and for those one guild level away,
             // which show as locked. With guild level 4, an instance unlocking at level 5 is shown
             // (4 + 1 >= 5), and one unlocking at level 6 is skipped.
             if (GameClient.instance.playerContext.GuildCtx.proGuildDetailInfo.Level+1 >= data.Value.ConfPveInstanceInfo.UnlockInstanceGuildLevel)
             {
-                GuildBattleChooseItemUIController GuildBattleChooseItemUIController = AllocateListItem<GuildBattleChooseItemUIController>(BattleChooseItem.gameObject, BattleChooseItem.transform.parent.gameObject);
-                GuildBattleChooseItemUIController.SetBattleItemInfo(mGuildInfo, data,_spriteDict);
+                GuildBattleChooseItemUIController battleItem = AllocateListItem<GuildBattleChooseItemUIController>(BattleChooseItem.gameObject, BattleChooseItem.transform.parent.gameObject);
+                battleItem.SetBattleItemInfo(guildInstanceInfo, data,spriteDict);
                 // Handlers are added every time an item is allocated. FreeAllItem calls
                 // ClearContext on each item before putting it back in the pool.
-                GuildBattleChooseItemUIController.EventOnGoToBattleUIButtonClick += guildBattleChooseItemUIController_EventOnGoToBattleClick;
+                battleItem.EventOnGoToBattleUIButtonClick += guildBattleChooseItemUIController_EventOnGoToBattleClick;
                 // Going to battle from the reset prompt raises the same outward event as the plain
                 // go-to button.
-                GuildBattleChooseItemUIController.EventOnResetBattle_GoToUIButtonClick += guildBattleChooseItemUIController_EventOnGoToBattleClick;
-                GuildBattleChooseItemUIController.EventOnPrizeItemButtonClick += guildBattleChooseItemUIController_EventOnPrizeItemButtonClick;
-                GuildBattleChooseItemUIController.EventOnResetBattle_ResetUIButtonClick += guildBattleChooseItemUIController_EventOnResetBattleClick;
-                GuildBattleChooseItemUIController.EventOnUnlockBattleUIButtonClick += guildBattleChooseItemUIController_EventOnUnlockBattleClick;
+                battleItem.EventOnResetBattle_GoToUIButtonClick += guildBattleChooseItemUIController_EventOnGoToBattleClick;
+                battleItem.EventOnPrizeItemButtonClick += guildBattleChooseItemUIController_EventOnPrizeItemButtonClick;
+                battleItem.EventOnResetBattle_ResetUIButtonClick += guildBattleChooseItemUIController_EventOnResetBattleClick;
+                battleItem.EventOnUnlockBattleUIButtonClick += guildBattleChooseItemUIController_EventOnUnlockBattleClick;
             }
         }
     }

@@ -67,7 +67,7 @@ public class GuildPveInstanceLevelItemUIController : UIControllerBase
         base.ClearContext();
     }
 
-    internal void SetLevelItemInfo(ClientGuildInstanceLevelInfo clientGuildInstanceLevelInfo, int index, Dictionary<string, SpriteInfo> _spriteDict, ProGuildInstanceLevelInfo item = null)
+    internal void SetLevelItemInfo(ClientGuildInstanceLevelInfo clientGuildInstanceLevelInfo, int index, Dictionary<string, SpriteInfo> spriteDict, ProGuildInstanceLevelInfo item = null)
     {
         mClientGuildInstanceLevelInfo = clientGuildInstanceLevelInfo;
         ConfPveLevelInfo confPveLevelInfo = clientGuildInstanceLevelInfo.mConfPveLevelInfo;
@@ -85,7 +85,7 @@ public class GuildPveInstanceLevelItemUIController : UIControllerBase
         {
             // ProgressPercent is in ten-thousandths: 2550 becomes 0.255, shown as "25.50 %" with
             // the bar at 0.255.
-            progressPersent = item.ProgressPercent / 10000f;
+            progressPersent = item.ProgressPercent / (float)levelProgressMaxValue;
             // This is replaced only when an item is passed, so a reused tile given a null item
             // keeps the previous record.
             mProGuildInstanceLevelInfo = item;
@@ -105,8 +105,8 @@ public class GuildPveInstanceLevelItemUIController : UIControllerBase
         }
         // The indexer throws KeyNotFoundException if the sprite dictionary lacks the configured
         // picture name.
-        Picture.atlas = _spriteDict[mConfPveLevelInfo.Picture].atlas;
-        Picture.spriteName = _spriteDict[mConfPveLevelInfo.Picture].spriteName;
+        Picture.atlas = spriteDict[mConfPveLevelInfo.Picture].atlas;
+        Picture.spriteName = spriteDict[mConfPveLevelInfo.Picture].spriteName;
 
         LockUISprite.gameObject.SetActive(clientGuildInstanceLevelInfo.isLock);
         // This overrides the Locked state set above from progress, so Locked ends up following

@@ -52,10 +52,10 @@ public class GuildPveInstanceRankingUIController : UIControllerBase {
         int index = 0;
         foreach (ProGuildInstanceDamageRankInfo item in levelDamageRankInfoList)
         {
-            GuildPveInstanceRankingItemUIController guildPveInstanceRankingItemUIController = AllocateListItem<GuildPveInstanceRankingItemUIController>(GuildPveInstanceRankingItemUIPrefab.gameObject, GuildPveInstanceRankingItemUIPrefab.transform.parent.gameObject);
+            GuildPveInstanceRankingItemUIController rankingItem = AllocateListItem<GuildPveInstanceRankingItemUIController>(GuildPveInstanceRankingItemUIPrefab.gameObject, GuildPveInstanceRankingItemUIPrefab.transform.parent.gameObject);
             // Zero-padded names keep the grid's name order equal to list order for reused rows.
-            guildPveInstanceRankingItemUIController.gameObject.name = (index++).ToString("000");
-            guildPveInstanceRankingItemUIController.SetDamageRankItemInfo(item);
+            rankingItem.gameObject.name = (index++).ToString("000");
+            rankingItem.SetDamageRankItemInfo(item);
         }
         GuildPveInstanceRankingItemUIPrefab.transform.parent.GetComponent<UIGrid>().repositionNow = true;
         // Panel refresh and scroll reset are deferred through ExcuteNextUpdate so they run after

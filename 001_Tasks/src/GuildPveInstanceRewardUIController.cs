@@ -70,9 +70,9 @@ public class GuildPveInstanceRewardUIController : UIControllerBase
 
         // All icons are hidden first, so slots left over from a longer earlier list do not stay
         // visible.
-        foreach (var cicon in ItemSpriteList)
+        foreach (var itemSprite in ItemSpriteList)
         {
-            cicon.gameObject.SetActive(false);
+            itemSprite.gameObject.SetActive(false);
         }
 
         SelectProgressLabel.text = progressValue.ToString() + "%";
@@ -80,11 +80,11 @@ public class GuildPveInstanceRewardUIController : UIControllerBase
         {
             ProDropItemInfo dropItemInfo = rewardList[i];
             string icon;
-            string quality;
-            bool isEquip = false;
+            string itemName;
+            bool isFragment = false;
             // If the lookup fails or the icon is not in the dictionary, the slot's sprite is left
             // unchanged. The slot is still shown with its count.
-            if (PlayerContext.GetDetailFromDropItemInfo(dropItemInfo, out icon, out quality, ref isEquip))
+            if (PlayerContext.GetDetailFromDropItemInfo(dropItemInfo, out icon, out itemName, ref isFragment))
             {
                 SpriteInfo iconSprite = null;
                 if (!string.IsNullOrEmpty(icon))

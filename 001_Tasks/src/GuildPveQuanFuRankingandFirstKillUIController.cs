@@ -143,14 +143,14 @@ public class GuildPveQuanFuRankingandFirstKillUIController : UIControllerBase
         FreeAllItem<GuildPveQuanFuRankingItemUIController>();
         for (int i = 0; i < levelRankInfoList.Count; ++i)
         {
-            ProGuildInstanceLevelRankInfo proGuildInstanceLevelRankInfo = levelRankInfoList[i];
+            ProGuildInstanceLevelRankInfo rankInfo = levelRankInfoList[i];
             
             // The prefab's parent holds the grid, so new rows become siblings of the prefab.
-            GuildPveQuanFuRankingItemUIController GuildPveQuanFuRankingItemUIController = this.AllocateListItem<GuildPveQuanFuRankingItemUIController>(GuildPveQuanFuRankingItemUIPrefab.gameObject, GuildPveQuanFuRankingItemUIPrefab.transform.parent.gameObject);
+            GuildPveQuanFuRankingItemUIController rankingItem = this.AllocateListItem<GuildPveQuanFuRankingItemUIController>(GuildPveQuanFuRankingItemUIPrefab.gameObject, GuildPveQuanFuRankingItemUIPrefab.transform.parent.gameObject);
             // Zero-padded index names keep name order equal to list order up to 999 rows, e.g. 9
             // becomes "009" and sorts before 10 as "010".
-            GuildPveQuanFuRankingItemUIController.gameObject.name = i.ToString("000");
-            GuildPveQuanFuRankingItemUIController.SetRankingItem(proGuildInstanceLevelRankInfo.Rank.ToString(), proGuildInstanceLevelRankInfo.PlayerName, proGuildInstanceLevelRankInfo.GuildName, proGuildInstanceLevelRankInfo.DamageValue.ToString());
+            rankingItem.gameObject.name = i.ToString("000");
+            rankingItem.SetRankingItem(rankInfo.Rank.ToString(), rankInfo.PlayerName, rankInfo.GuildName, rankInfo.DamageValue.ToString());
         }
         
         // The grid lays out the rows again on its next update.
@@ -187,9 +187,9 @@ public class GuildPveQuanFuRankingandFirstKillUIController : UIControllerBase
         FirstKillerLevel.text = killerLevel.ToString();
         FirstKillTime.text = timeStr;
         string spriteName = null;
-        string spritePath = null;
-        bool isNotGainedPurple = false;
-        PlayerContext.GetDetailFromItemIdAndType(Quaterex.ProjectM.Config.ItemType.ItemType_Card, firstKillerCardID, out spriteName, out spritePath, ref isNotGainedPurple);
+        string cardName = null;
+        bool isFragment = false;
+        PlayerContext.GetDetailFromItemIdAndType(Quaterex.ProjectM.Config.ItemType.ItemType_Card, firstKillerCardID, out spriteName, out cardName, ref isFragment);
         // The portrait changes only when the sprite name is in the dictionary. Otherwise the
         // previous sprite stays.
         if (_spriteDict.ContainsKey(spriteName))

@@ -257,7 +257,7 @@ public class GuildPveUIController : UIControllerBase
     internal GuildPveInstanceLevelItemUIController SetGuildInstanceLevelInfoList(List<Quaterex.ProjectM.ClientLogicData.ClientGuildInstanceLevelInfo> ClientGuildInstanceLevelInfoList, int selectIndex, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> _spriteDict)
     {
         mClientGuildInstanceLevelInfoList = ClientGuildInstanceLevelInfoList;
-        GuildPveInstanceLevelItemUIController willSelectProGuildInstanceLevelInfo = null;
+        GuildPveInstanceLevelItemUIController levelItemToSelect = null;
         FreeAllItem<GuildPveInstanceLevelItemUIController>();
         LevelItemUIList.Clear();
         // The template stays hidden. Its parent holds the UIGrid that lays out the clones.
@@ -268,7 +268,6 @@ public class GuildPveUIController : UIControllerBase
             // Names are zero-padded, so ordering by name matches index order: 7 becomes "007",
             // which comes before "010".
             instanceLevelItem.name = i.ToString("000");
-            var confPveLevelInfo = ClientGuildInstanceLevelInfoList[i].mConfPveLevelInfo;
             // This field is overwritten on every pass and ends up holding the last level's owner
             // info.
             mProGuildInstanceInfo = ClientGuildInstanceLevelInfoList[i].ownerProGuildInstanceInfo;
@@ -288,20 +287,20 @@ public class GuildPveUIController : UIControllerBase
             // If selectIndex is outside the list, nothing is selected and null is returned.
             if (i == selectIndex)
             {
-                willSelectProGuildInstanceLevelInfo = instanceLevelItem;
+                levelItemToSelect = instanceLevelItem;
             }
         }
 
         // Items were just activated, so the grid layout is refreshed two updates later.
         ExcuteNextUpdate(() => LevelItemUIPrefab.transform.parent.GetComponent<UIGrid>().repositionNow = true, 2);
-        return willSelectProGuildInstanceLevelInfo;
+        return levelItemToSelect;
     }
 
-    private void guildPveInstanceLevelItemUIController_EventOnLevelItemUIPrefabClick(GuildPveInstanceLevelItemUIController obj)
+    private void guildPveInstanceLevelItemUIController_EventOnLevelItemUIPrefabClick(GuildPveInstanceLevelItemUIController levelItem)
     {
         if (EventOnLevelItemUIPrefabClick != null)
         {
-            EventOnLevelItemUIPrefabClick(obj);
+            EventOnLevelItemUIPrefabClick(levelItem);
         }
     }
 
@@ -360,12 +359,11 @@ public class GuildPveUIController : UIControllerBase
             // added to EventOnPveInstaceLevelsBoxItemClick after this call never reach the boxes.
             item.SetBoxItemClickEvent(EventOnPveInstaceLevelsBoxItemClick);
             // 2500 becomes "25 %".
-            string str = (guildInstanceLevelListInfo.Reward[i].Percent / 100f).ToString() + " %";
-            item.SetProgressStr(str);
+            item.SetProgressStr((guildInstanceLevelListInfo.Reward[i].Percent / 100f).ToString() + " %");
             // Box x comes from Percent on a 0–10000 scale, measured from the bar's left edge at
             // -width/2. For example, width 400 and Percent 2500 give -200 + 400 × 0.25 = -100. The
             // int cast drops any fraction.
-            item.SetBoxPosition(new Vector3((int)(-(StarProgressBarFrontDown.width / 2f) + StarProgressBarFrontDown.width * ((float)guildInstanceLevelListInfo.Reward[i].Percent / 10000f)), item.transform.localPosition.y));
+            item.SetBoxPosition(new Vector3((int)(-(StarProgressBarFrontDown.width / 2f) + StarProgressBarFrontDown.width * (guildInstanceLevelListInfo.Reward[i].Percent / 10000f)), item.transform.localPosition.y));
         }
     }
 
@@ -381,14 +379,14 @@ public class GuildPveUIController : UIControllerBase
             }
 
             var dropItem = dropItemList[i];
-            string str;
-            string resourceKey;
-            bool enoughState = false;
-            Quaterex.ProjectM.Core.PlayerContext.GetDetailFromDropItemInfo(dropItem, out str, out resourceKey, ref enoughState);
+            string icon;
+            string itemName;
+            bool isPuzzle = false;
+            Quaterex.ProjectM.Core.PlayerContext.GetDetailFromDropItemInfo(dropItem, out icon, out itemName, ref isPuzzle);
             DropItemSpriteList[i].SetValid(true);
 
-            // str must be a key in _spriteDict, or the indexer throws.
-            DropItemSpriteList[i].SetItem(resourceKey, _spriteDict[str], enoughState);
+            // icon must be a key in _spriteDict, or the indexer throws.
+            DropItemSpriteList[i].SetItem(itemName, _spriteDict[icon], isPuzzle);
         }
     }
 
@@ -398,10 +396,10 @@ public class GuildPveUIController : UIControllerBase
         // SetGuildInstanceLevelInfoList.
         ExcuteNextUpdate(() =>
         {
-            int totalLevelCount = mClientGuildInstanceLevelInfoList.Count - 1;
+            int lastLevelIndex = mClientGuildInstanceLevelInfoList.Count - 1;
             // This maps the index onto 0..1 across the first to last level. With 5 levels, index 2
             // gives 2 / 4 = 0.5; a single level stays at 0.
-            float newValue = totalLevelCount > 0 ? (float)currentSelectLevelIndex / (float)totalLevelCount : 0f;
+            float newValue = lastLevelIndex > 0 ? (float)currentSelectLevelIndex / lastLevelIndex : 0f;
             // The tween always runs from 0, so the view is reset first to match the bar's starting
             // point.
             LevelPanel.ResetPosition();
@@ -416,8 +414,7 @@ public class GuildPveUIController : UIControllerBase
     /// </summary>
     private void ItweenUpdateScrollViwValue(float newValue)
     {
-        float fixedNewValue = newValue;
-        LevelPanel.horizontalScrollBar.value = fixedNewValue;
+        LevelPanel.horizontalScrollBar.value = newValue;
     }
 
     internal void CleanLevelItemUIList()
