@@ -64,7 +64,7 @@ public class GuildPveInstanceRewardUIController : UIControllerBase
     /// scaling. At most three rewards are drawn, so both slot lists need at least
     /// min(rewardList.Count, 3) entries.
     /// </summary>
-    public void SetPveInstanceRewardInfo(float progressValue, List<ProDropItemInfo> rewardList, Dictionary<string, SpriteInfo> _spriteDict)
+    public void SetPveInstanceRewardInfo(float progressValue, List<ProDropItemInfo> rewardList, Dictionary<string, SpriteInfo> spriteDict)
     {
         gameObject.SetActive(true);
 
@@ -89,7 +89,7 @@ public class GuildPveInstanceRewardUIController : UIControllerBase
                 SpriteInfo iconSprite = null;
                 if (!string.IsNullOrEmpty(icon))
                 {
-                    _spriteDict.TryGetValue(icon, out iconSprite);
+                    spriteDict.TryGetValue(icon, out iconSprite);
                 }
                 if (iconSprite != null)
                 {

@@ -163,7 +163,7 @@ public class GuildPveQuanFuRankingandFirstKillUIController : UIControllerBase
         string keillerName,
         int killerLevel,
         string timeStr,
-         Dictionary<string, SpriteInfo> _spriteDict)
+         Dictionary<string, SpriteInfo> spriteDict)
     {
         
         this._firstKillerCardID = firstKillerCardID;
@@ -192,10 +192,10 @@ public class GuildPveQuanFuRankingandFirstKillUIController : UIControllerBase
         PlayerContext.GetDetailFromItemIdAndType(Quaterex.ProjectM.Config.ItemType.ItemType_Card, firstKillerCardID, out spriteName, out cardName, ref isFragment);
         // The portrait changes only when the sprite name is in the dictionary. Otherwise the
         // previous sprite stays.
-        if (_spriteDict.ContainsKey(spriteName))
+        if (spriteDict.ContainsKey(spriteName))
         {
-            FirstKillerSprite.atlas = _spriteDict[spriteName].atlas;
-            FirstKillerSprite.spriteName = _spriteDict[spriteName].spriteName;
+            FirstKillerSprite.atlas = spriteDict[spriteName].atlas;
+            FirstKillerSprite.spriteName = spriteDict[spriteName].spriteName;
         }
     }
 

@@ -239,13 +239,13 @@ public class GuildPveUIController : UIControllerBase
 
     private float m_tickPerSecond;
     bool NeedCountDownPveLevelTime = false;
-    internal void SetLevelsBackGround(string spriteInfo, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> _spriteDict)
+    internal void SetLevelsBackGround(string spriteInfo, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> spriteDict)
     {
         // A missing key only logs an error and keeps the current background.
-        if (_spriteDict.ContainsKey(spriteInfo))
+        if (spriteDict.ContainsKey(spriteInfo))
         {
-            GuildPveInstanceBackGround.atlas = _spriteDict[spriteInfo].atlas;
-            GuildPveInstanceBackGround.spriteName = _spriteDict[spriteInfo].spriteName;
+            GuildPveInstanceBackGround.atlas = spriteDict[spriteInfo].atlas;
+            GuildPveInstanceBackGround.spriteName = spriteDict[spriteInfo].spriteName;
         }
         else
         {
@@ -254,7 +254,7 @@ public class GuildPveUIController : UIControllerBase
     }
 
 
-    internal GuildPveInstanceLevelItemUIController SetGuildInstanceLevelInfoList(List<Quaterex.ProjectM.ClientLogicData.ClientGuildInstanceLevelInfo> ClientGuildInstanceLevelInfoList, int selectIndex, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> _spriteDict)
+    internal GuildPveInstanceLevelItemUIController SetGuildInstanceLevelInfoList(List<Quaterex.ProjectM.ClientLogicData.ClientGuildInstanceLevelInfo> ClientGuildInstanceLevelInfoList, int selectIndex, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> spriteDict)
     {
         mClientGuildInstanceLevelInfoList = ClientGuildInstanceLevelInfoList;
         GuildPveInstanceLevelItemUIController levelItemToSelect = null;
@@ -275,11 +275,11 @@ public class GuildPveUIController : UIControllerBase
             // shown with null progress.
             if (mProGuildInstanceInfo == null || i > mProGuildInstanceInfo.LevelInfo.Count - 1)
             {
-                instanceLevelItem.SetLevelItemInfo(ClientGuildInstanceLevelInfoList[i], i, _spriteDict, null);
+                instanceLevelItem.SetLevelItemInfo(ClientGuildInstanceLevelInfoList[i], i, spriteDict, null);
             }
             else
             {
-                instanceLevelItem.SetLevelItemInfo(ClientGuildInstanceLevelInfoList[i], i, _spriteDict, mProGuildInstanceInfo.LevelInfo[i]);   
+                instanceLevelItem.SetLevelItemInfo(ClientGuildInstanceLevelInfoList[i], i, spriteDict, mProGuildInstanceInfo.LevelInfo[i]);   
             }
             instanceLevelItem.EventOnLevelItemUIPrefabClick += guildPveInstanceLevelItemUIController_EventOnLevelItemUIPrefabClick;
 
@@ -367,7 +367,7 @@ public class GuildPveUIController : UIControllerBase
         }
     }
 
-    internal void SetDropItemList(List<Quaterex.ProjectM.Protocol.ProDropItemInfo> dropItemList, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> _spriteDict)
+    internal void SetDropItemList(List<Quaterex.ProjectM.Protocol.ProDropItemInfo> dropItemList, Dictionary<string, Quaterex.ProjectM.Core.SpriteInfo> spriteDict)
     {
         for (int i = 0; i < DropItemSpriteList.Length; i++)
         {
@@ -385,8 +385,8 @@ public class GuildPveUIController : UIControllerBase
             Quaterex.ProjectM.Core.PlayerContext.GetDetailFromDropItemInfo(dropItem, out icon, out itemName, ref isPuzzle);
             DropItemSpriteList[i].SetValid(true);
 
-            // icon must be a key in _spriteDict, or the indexer throws.
-            DropItemSpriteList[i].SetItem(itemName, _spriteDict[icon], isPuzzle);
+            // icon must be a key in spriteDict, or the indexer throws.
+            DropItemSpriteList[i].SetItem(itemName, spriteDict[icon], isPuzzle);
         }
     }
 
